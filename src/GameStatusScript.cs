@@ -14,7 +14,7 @@ public class GameStatusScript : MonoBehaviour {
     /// <summary>
     /// Reference used by Awake to tell the kept copy from duplicates.
     /// </summary>
-    GameStatusScript gameStatusScript;
+    static GameStatusScript gameStatusScript;
 
     ////////////////////////////////////////
     //VARIABLES QUE SE GUARDAN EN RAM
@@ -734,6 +734,7 @@ public class GameStatusScript : MonoBehaviour {
         // so extra calls are harmless.
         if (SaveGame == 1)
         {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.json"), JsonUtility.ToJson(new GameStatus(this)));
             Invoke("SaveGameCooldown",0.1f);
         }
 
@@ -1068,9 +1069,7 @@ public class GameStatusScript : MonoBehaviour {
         PlayerAtk = 0;
         PlayerLucky = 0;
         PlayerJumpSpeed = 0;
-        // PlayerSpeedfloat is an instance mirror that FixedUpdate refills, so this line does not
-        // keep PlayerSpeed at 0.
-        PlayerSpeedfloat = 0;
+        PlayerSpeed = 0;
 
         Cuero = 0;
         Cañamo = 0;

@@ -1,29 +1,74 @@
 using System;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from an empty world.</summary>
+/// <summary>Each test starts from an empty world and lays out only what its job needs.</summary>
 public abstract class GameTest
 {
     protected GameTest()
     {
         Engine.Reset();
+        GlidaSC.ToEvent = 0;
     }
 
-    protected static T Make<T>(string name = null, string tag = "Untagged") where T : Component, new()
+    protected static T Make<T>(string name = null, string tag = "Untagged") where T : Component, new() =>
+        new GameObject(name ?? typeof(T).Name) { tag = tag }.AddComponent<T>();
+
+    /// <summary>
+    /// Wires every public field still empty as a scene would: objects, points, UI, clips, and the
+    /// body, sprite, animator, audio and collider on the component's own object.
+    /// </summary>
+    protected static T Wire<T>(T c) where T : Component
     {
-        var g = new GameObject(name ?? typeof(T).Name) { tag = tag };
-        return typeof(T) == typeof(Transform) ? (T)(Component)g.transform : g.AddComponent<T>();
+        foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            if (f.GetValue(c) is UnityEngine.Object o && o != null) continue;
+            var t = f.FieldType;
+            if (t == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name));
+            else if (t == typeof(Transform)) f.SetValue(c, new GameObject(f.Name).transform);
+            else if (t == typeof(AudioClip)) f.SetValue(c, new AudioClip { name = f.Name });
+            else if (t == typeof(Text) || t == typeof(Image) || t == typeof(Camera)) f.SetValue(c, Add(new GameObject(f.Name), t));
+            else if (t == typeof(Rigidbody2D) || t == typeof(SpriteRenderer) || t == typeof(Animator) || t == typeof(AudioSource) || typeof(Collider2D).IsAssignableFrom(t))
+                f.SetValue(c, Own(c.gameObject, t == typeof(Collider2D) ? typeof(BoxCollider2D) : t));
+        }
+        return c;
     }
 
-    /// <summary>Holds a key for one frame and lets it go.</summary>
+    static Component Own(GameObject g, Type t)
+    {
+        var found = (Component)typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(t).Invoke(g, null);
+        return found ?? Add(g, t);
+    }
+
+    protected static Component Add(GameObject g, Type t) => (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(g, null);
+
+    /// <summary>A prefab carrying one script, as the scenes' prefabs do.</summary>
+    protected static GameObject Prefab<T>(string tag = "Untagged") where T : Component, new()
+    {
+        var p = Engine.Prefab(typeof(T).Name);
+        p.tag = tag;
+        Wire(p.AddComponent<T>());
+        return p;
+    }
+
+    /// <summary>Holds a key for a frame or longer, then lets it go.</summary>
     protected static void Press(string key, float hold = 0.02f)
     {
         Engine.Hold(key);
         Engine.Run(hold);
         Engine.Release(key);
         Engine.Frame(0.02f);
+    }
+
+    protected static int Quits(Action clicks)
+    {
+        int quits = 0;
+        Application.quitting += () => quits++;
+        clicks();
+        return quits;
     }
 }

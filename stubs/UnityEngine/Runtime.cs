@@ -61,7 +61,7 @@ namespace UnityEngine
     public static class Application
     {
         public static int targetFrameRate = -1;
-        public static string persistentDataPath = Path.Combine(AppContext.BaseDirectory, "persistentData");
+        public static string persistentDataPath = AppContext.BaseDirectory;
         public static event Action quitting;
 
         public static void Quit() => quitting?.Invoke();
