@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -62,6 +63,47 @@ public abstract class GameTest
         Engine.Run(hold);
         Engine.Release(key);
         Engine.Frame(0.02f);
+    }
+
+    /// <summary>The running objects with this tag (clones, not prefabs).</summary>
+    protected static GameObject[] Live(string tag) => Engine.objects.Where(g => g.Runs && g.tag == tag).ToArray();
+
+    protected static GameObject Named(string name) => Engine.objects.Find(g => g.name == name && g.Runs);
+
+    /// <summary>The player as a stage scene holds it, with its ground check and bullet prefabs.</summary>
+    protected static GlidaSC LayOutPlayer()
+    {
+        var glida = Make<GlidaSC>("Player", "Player");
+        glida.Player = glida.transform;
+        glida.BulletSpawn = Child(glida.transform, "BulletSpawn", 1, 0.5f);
+        glida.SpawnMPAttack = Child(glida.transform, "SpawnMPAttack", 2, 0);
+        glida.PlayerBulletPrefab = Prefab<PlayerBulletScript>("Bullet");
+        glida.PlayerBulletBPrefab = Prefab<PlayerBulletBScript>("Bullet");
+        glida.MPAttackPrefab = Engine.Prefab("MPAttack");
+        glida.MPAttackPrefab.tag = "MPAttack";
+        Child(glida.transform, "GroundCheck", 0, -1).gameObject.AddComponent<PlayerCheckGround>();
+        return Wire(glida);
+    }
+
+    protected static Transform Child(Transform parent, string name, float x, float y)
+    {
+        var child = new GameObject(name).transform;
+        child.parent = parent;
+        child.localPosition = new Vector3(x, y, 0);
+        return child;
+    }
+
+    /// <summary>What a scene load hands the player through GameStatusScript.</summary>
+    protected static void SharedState(float hp = 120, float mp = 300)
+    {
+        GameStatusScript.NewGame = GameStatusScript.LoadData = GameStatusScript.PlayerSpawn = GameStatusScript.SpriteDirection = 0;
+        GameStatusScript.PlayerHealthPoints = hp;
+        GameStatusScript.PlayerMagicPoints = mp;
+        GameStatusScript.SuitA = GameStatusScript.SuitAUse = 0;
+        GameStatusScript.MedPack = 5;
+        GameStatusScript.MPItem = 3;
+        GameStatusScript.KeyA = GameStatusScript.KeyB = GameStatusScript.KeyC = GameStatusScript.CanRide = 0;
+        PlayerCheckGround.isGrounded = false;
     }
 
     protected static int Quits(Action clicks)
