@@ -84,6 +84,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
         speed = 3;
         // Health is always reset to 15 here, whatever maxHP is set to.
         actualHP = 15;
+        EnemyDefeat = false;
         EnemyKnockBack = false;
         EnemyOnKnockBack = false;
         Attacking = false;
@@ -278,7 +279,8 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Defeat sets a static flag, which stops damage for every turret of this class afterwards.
+    /// Defeat sets a static flag, which stops damage for every turret of this class until the next
+    /// turret's Start clears it.
     /// </summary>
     public void CheckHP()
     {

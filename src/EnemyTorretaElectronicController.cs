@@ -84,6 +84,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
         speed = 3;
         // Health is always reset to 15 here, whatever maxHP is set to.
         actualHP = 15;
+        EnemyDefeat = false;
         EnemyKnockBack = false;
         EnemyOnKnockBack = false;
         Attacking = false;
@@ -284,7 +285,8 @@ public class EnemyTorretaElectronicController : MonoBehaviour
         }
     }
     /// <summary>
-    /// The static defeat flag stops damage for all turrets of this class once any one dies.
+    /// The static defeat flag stops damage for all turrets of this class once any one dies, until
+    /// the next turret's Start clears it.
     /// </summary>
     public void CheckHP()
     {

@@ -76,8 +76,8 @@ public class SewerSpriteController : MonoBehaviour
         yield return new WaitForSeconds(0.1F);
         HideSpriteCooldown=1F;
         yield return new WaitForSeconds(0.1F);
-        // Renderer B is left out of this first step and only joins from the next one.
         spriteRendererA.color = newColor;
+        spriteRendererB.color = newColor;
         spriteRendererC.color = newColor;
         spriteRendererD.color = newColor;
         spriteRendererE.color = newColor;
@@ -139,8 +139,8 @@ public class SewerSpriteController : MonoBehaviour
         spriteRendererD.color = newColorG;
         spriteRendererE.color = newColorG;
         yield return new WaitForSeconds(0.1F);
-        // Renderer B is not reset to full alpha here, so it stays at 200/255.
         spriteRendererA.color = standardColor;
+        spriteRendererB.color = standardColor;
         spriteRendererC.color = standardColor;
         spriteRendererD.color = standardColor;
         spriteRendererE.color = standardColor;

@@ -113,9 +113,7 @@ public class SpaceShipOnRideController : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D col)
     {
-       // Only the plain Planet tag clears the flag, so leaving PlanetA to PlanetD keeps the
-       // landing prompt on.
-       if(col.CompareTag("Planet"))
+       if(col.CompareTag("Planet") || col.CompareTag("PlanetA") || col.CompareTag("PlanetB") || col.CompareTag("PlanetC") || col.CompareTag("PlanetD"))
        {
             PlanetNear = 0F;
             PressButton.SetActive(false);

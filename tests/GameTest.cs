@@ -68,6 +68,24 @@ public abstract class GameTest
     /// <summary>The running objects with this tag (clones, not prefabs).</summary>
     protected static GameObject[] Live(string tag) => Engine.objects.Where(g => g.Runs && g.tag == tag).ToArray();
 
+    protected static GameObject At(string tag, float x, float y = 0)
+    {
+        var g = new GameObject(tag) { tag = tag };
+        g.transform.position = new Vector3(x, y, 0);
+        return g;
+    }
+
+    /// <summary>Lays a component out inactive, wires it, then activates it, as a scene load does.</summary>
+    protected static T Activated<T>(float x = 0, float y = 0) where T : Component, new()
+    {
+        var g = new GameObject(typeof(T).Name);
+        g.transform.position = new Vector3(x, y, 0);
+        g.SetActive(false);
+        var c = Wire(g.AddComponent<T>());
+        g.SetActive(true);
+        return c;
+    }
+
     protected static GameObject Named(string name) => Engine.objects.Find(g => g.name == name && g.Runs);
 
     /// <summary>The player as a stage scene holds it, with its ground check and bullet prefabs.</summary>
