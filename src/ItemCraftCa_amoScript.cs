@@ -89,7 +89,7 @@ public class ItemCraftCañamoScript : MonoBehaviour
         }
     }
 
-    void Pick()
+    protected virtual void Pick()
     {
         GlidaSC.Cañamo ++;
         GlidaSC.Picked ++;

@@ -54,7 +54,7 @@ public class MineralController : MonoBehaviour
 
         playerPos = Vector2.Distance(player.position, transform.position);
 
-        if (playerPos <= OnRange)
+        if (playerPos <= OnRange && GameStatusScript.ItemEStageAPick == 0)
         {
             ShowText();
 

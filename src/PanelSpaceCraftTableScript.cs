@@ -1046,72 +1046,72 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 			// One "x" press on a craft button spends the recipe once: 3 Cuero. The CanCraft flag
 			// is decremented with it, so a second press needs CraftAmount to raise it again.
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 16f && (SelectButton) == 0f) {
-				if ((CanCraftCueroBlanco) > 0f) { CanCraftCueroBlanco--; GlidaSC.Cuero -= 3; }
+				if ((CanCraftCueroBlanco) > 0f) { CanCraftCueroBlanco--; GlidaSC.Cuero -= 3; GlidaSC.CueroBlanco++; }
 				else { CanCraftCueroBlanco -= 0; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 17f && (SelectButton) == 0f) {
 				// Vidrio costs 2 PiedraLunar and 2 Crystal, the same amounts CraftAmount checks.
-				if ((CanCraftVidrio) > 0f) { CanCraftVidrio--; GlidaSC.PiedraLunar -= 2; GlidaSC.Crystal -= 2; }
+				if ((CanCraftVidrio) > 0f) { CanCraftVidrio--; GlidaSC.PiedraLunar -= 2; GlidaSC.Crystal -= 2; GlidaSC.Vidrio++; }
 				else { CanCraftVidrio -= 0; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 18f && (SelectButton) == 0f) {
 				// Metal costs 2 Mineral.
-				if ((CanCraftMetal) > 0f) { CanCraftMetal--; GlidaSC.Mineral -= 2; }
+				if ((CanCraftMetal) > 0f) { CanCraftMetal--; GlidaSC.Mineral -= 2; GlidaSC.Metal++; }
 				else { CanCraftMetal -= 0; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 19f && (SelectButton) == 0f) {
 				// Fuel costs 1 each of Hierbas, PiedraLunar and Crystal.
-				if ((CanCraftFuel) > 0f) { CanCraftFuel--; GlidaSC.Hierbas--; GlidaSC.PiedraLunar--; GlidaSC.Crystal--; }
+				if ((CanCraftFuel) > 0f) { CanCraftFuel--; GlidaSC.Hierbas--; GlidaSC.PiedraLunar--; GlidaSC.Crystal--; GlidaSC.Fuel++; }
 				else { CanCraftFuel -= 0; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 20f && (SelectButton) == 0f) {
 				// Cañamo costs 5 Hierbas. For example, with 12 Hierbas two crafts leave 2, which
 				// falls below the threshold.
-				if ((CanCraftCañamo) > 0f) { CanCraftCañamo--; GlidaSC.Hierbas -= 5; }
+				if ((CanCraftCañamo) > 0f) { CanCraftCañamo--; GlidaSC.Hierbas -= 5; GlidaSC.Cañamo++; }
 				else { CanCraftCañamo -= 0; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 
-			// Crafting an upgrade deducts its materials from GlidaSC but leaves its
-			// CanCraftUpgrade flag as it is.
+			// Crafting an upgrade deducts its materials from GlidaSC and takes its CanCraftUpgrade
+			// flag down, as the material crafts do.
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 21f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeHelmet1) > 0f) { GlidaSC.CueroBlanco -= 3; GlidaSC.Vidrio -= 2; GlidaSC.Metal--; }
+				if ((CanCraftUpgradeHelmet1) > 0f) { CanCraftUpgradeHelmet1--; GlidaSC.CueroBlanco -= 3; GlidaSC.Vidrio -= 2; GlidaSC.Metal--; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 22f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeHelmet2) > 0f) { GlidaSC.CueroBlanco -= 3; GlidaSC.Vidrio -= 3; GlidaSC.Mineral -= 3; }
+				if ((CanCraftUpgradeHelmet2) > 0f) { CanCraftUpgradeHelmet2--; GlidaSC.CueroBlanco -= 3; GlidaSC.Vidrio -= 3; GlidaSC.Mineral -= 3; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 23f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeHelmet3) > 0f) { GlidaSC.CueroBlanco -= 5; GlidaSC.Vidrio -= 2; GlidaSC.Fuel -= 2; }
+				if ((CanCraftUpgradeHelmet3) > 0f) { CanCraftUpgradeHelmet3--; GlidaSC.CueroBlanco -= 5; GlidaSC.Vidrio -= 2; GlidaSC.Fuel -= 2; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 24f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradePetoA) > 0f) { GlidaSC.CueroBlanco -= 5; GlidaSC.Cañamo -= 5; GlidaSC.Metal -= 2; }
+				if ((CanCraftUpgradePetoA) > 0f) { CanCraftUpgradePetoA--; GlidaSC.CueroBlanco -= 5; GlidaSC.Cañamo -= 5; GlidaSC.Metal -= 2; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 25f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradePetoB) > 0f) { GlidaSC.CueroBlanco -= 6; GlidaSC.Cañamo -= 5; GlidaSC.Crystal -= 5; }
+				if ((CanCraftUpgradePetoB) > 0f) { CanCraftUpgradePetoB--; GlidaSC.CueroBlanco -= 6; GlidaSC.Cañamo -= 5; GlidaSC.Crystal -= 5; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 26f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeBelt1) > 0f) { GlidaSC.Cuero -= 3; GlidaSC.Metal--; GlidaSC.PiedraLunar--; }
+				if ((CanCraftUpgradeBelt1) > 0f) { CanCraftUpgradeBelt1--; GlidaSC.Cuero -= 3; GlidaSC.Metal--; GlidaSC.PiedraLunar--; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 27f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeBelt2) > 0f) { GlidaSC.Cuero -= 3; GlidaSC.Metal--; GlidaSC.Mineral--; }
+				if ((CanCraftUpgradeBelt2) > 0f) { CanCraftUpgradeBelt2--; GlidaSC.Cuero -= 3; GlidaSC.Metal--; GlidaSC.Mineral--; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 28f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeBoots) > 0f) { GlidaSC.CueroBlanco -= 3; GlidaSC.Fuel -= 3; GlidaSC.PiedraLunar--; }
+				if ((CanCraftUpgradeBoots) > 0f) { CanCraftUpgradeBoots--; GlidaSC.CueroBlanco -= 3; GlidaSC.Fuel -= 3; GlidaSC.PiedraLunar--; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 29f && (SelectButton) == 0f) {
-				if ((CanCraftUpgradeWeapon) > 0f) { GlidaSC.Metal--; GlidaSC.Fuel -= 3; GlidaSC.MechanicalParts--; }
+				if ((CanCraftUpgradeWeapon) > 0f) { CanCraftUpgradeWeapon--; GlidaSC.Metal--; GlidaSC.Fuel -= 3; GlidaSC.MechanicalParts--; }
 				SelectButton = 1f;
 				StartCoroutine(SelectButtonCooldown()); }
 
@@ -1172,7 +1172,7 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 
 		// Each upgrade recipe needs all three of its materials at the listed minimums. For
 		// example, Helmet2 needs CueroBlanco ≥ 3, Vidrio ≥ 3 and Mineral ≥ 3.
-		if ((GlidaSC.CueroBlanco) >= (2f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Metal) >= (2f)) { CanCraftUpgradeHelmet1 = 1f; }
+		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Metal) >= (1f)) { CanCraftUpgradeHelmet1 = 1f; }
 		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (3f) && (GlidaSC.Mineral) >= (3f)) { CanCraftUpgradeHelmet2 = 1f; }
 		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Fuel) >= (2f)) { CanCraftUpgradeHelmet3 = 1f; }
 		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Cañamo) >= (5f) && (GlidaSC.Metal) >= (2f)) { CanCraftUpgradePetoA = 1f; }

@@ -62,5 +62,6 @@ public class SpaceCraftTableScript : MonoBehaviour
         CraftPanel.SetActive(true);
         MenuCraftTable.SetActive(true);
         GlidaSC.ToEvent=1F;
+        OnCraftTable=true;
     }
 }
