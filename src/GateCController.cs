@@ -182,7 +182,7 @@ public class GateCController : MonoBehaviour
 
         GateOpen = 3;
 
-        SoundOpenVoid();
+        SoundCloseVoid();
 
         // At speed 12 the halves close 6 units in 0.5 s, so they are back at the start exactly
         // when the static closed gate is swapped in.

@@ -128,7 +128,7 @@ public class GateGController : MonoBehaviour
 
         GateOpen.SetActive(true);
 
-        PlaySoundVoid();
+        PlaySoundGate();
 
         ColliderDoor.SetActive(false);
 
