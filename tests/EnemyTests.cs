@@ -232,15 +232,11 @@ public class EnemyTests : GameTest
     Component Turret(System.Type type, float playerX = 30)
     {
         player = At("Player", playerX);
-        var g = new GameObject(type.Name);
-        g.SetActive(false);
-        var turret = Add(g, type);
-        var field = type.GetField("RandomDrop");
-        field.SetValue(turret, new float[1]);
-        type.GetField("RandomAttack").SetValue(turret, new int[1]);
-        Wire(turret);
-        g.SetActive(true);
-        return turret;
+        return Lay(type, turret =>
+        {
+            type.GetField("RandomDrop").SetValue(turret, new float[1]);
+            type.GetField("RandomAttack").SetValue(turret, new int[1]);
+        });
     }
 
     [Fact]

@@ -76,15 +76,18 @@ public abstract class GameTest
     }
 
     /// <summary>Lays a component out inactive, wires it, then activates it, as a scene load does.</summary>
-    protected static T Activated<T>(float x = 0, float y = 0) where T : Component, new()
+    protected static Component Lay(Type type, Action<Component> before = null)
     {
-        var g = new GameObject(typeof(T).Name);
-        g.transform.position = new Vector3(x, y, 0);
+        var g = new GameObject(type.Name);
         g.SetActive(false);
-        var c = Wire(g.AddComponent<T>());
+        var c = Add(g, type);
+        before?.Invoke(c);
+        Wire(c);
         g.SetActive(true);
         return c;
     }
+
+    protected static T Activated<T>() where T : Component, new() => (T)Lay(typeof(T));
 
     protected static GameObject Named(string name) => Engine.objects.Find(g => g.name == name && g.Runs);
 

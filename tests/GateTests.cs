@@ -11,12 +11,7 @@ public class GateTests : GameTest
     Component Gate(Type type, float playerX, Action<Component> before = null)
     {
         player = At("Player", playerX);
-        var g = new GameObject(type.Name);
-        g.SetActive(false);
-        var c = Add(g, type);
-        before?.Invoke(c);
-        Wire(c);
-        g.SetActive(true);
+        var c = Lay(type, before);
         Engine.Frame(0.02f);
         return c;
     }

@@ -8,17 +8,6 @@ public class PickupTests : GameTest
 {
     GameObject player;
 
-    static Component Lay(Type type, Action<Component> before = null)
-    {
-        var g = new GameObject(type.Name);
-        g.SetActive(false);
-        var c = Add(g, type);
-        before?.Invoke(c);
-        Wire(c);
-        g.SetActive(true);
-        return c;
-    }
-
     static object Field(Component c, string name) => c.GetType().GetField(name).GetValue(c);
 
     static void SetFlag(string flag, float value) => typeof(GameStatusScript).GetField(flag).SetValue(null, value);
