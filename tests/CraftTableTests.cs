@@ -26,10 +26,8 @@ public class CraftTableTests : GameTest
 
     static void Key(string key)
     {
-        Engine.Hold(key);
-        Engine.Frame(0.02f);
-        Engine.Release(key);
-        Engine.Run(0.24f);
+        Press(key);
+        Engine.Run(0.22f);
     }
 
     void Open()
