@@ -231,6 +231,7 @@ public class GameStatus
         PlayerMagicPoints = saveGameStatusScript.playerMPfloat;
         PlayerMaxHealthPoints = saveGameStatusScript.playerMaxHPfloat;
         PlayerMaxMagicPoints = saveGameStatusScript.playerMaxMPfloat;
+        PlayerAttack = saveGameStatusScript.playerAttackfloat;
         PlayerStage = saveGameStatusScript.playerStagefloat;
         PlayerMunition = saveGameStatusScript.playerMunitionfloat;
         OnStage = saveGameStatusScript.OnStagefloat;
@@ -242,6 +243,8 @@ public class GameStatus
         PlayerLucky = saveGameStatusScript.PlayerLuckyfloat;
         PlayerJumpSpeed = saveGameStatusScript.PlayerJumpSpeedfloat;
         PlayerSpeed = saveGameStatusScript.PlayerSpeedfloat;
+        PlayerTotalHP = saveGameStatusScript.PlayerTotalHPfloat;
+        PlayerTotalMP = saveGameStatusScript.PlayerTotalMPfloat;
         PlayerTotalDef = saveGameStatusScript.PlayerTotalDeffloat;
         PlayerTotalAtk = saveGameStatusScript.PlayerTotalAtkfloat;
         PlayerTotalLucky = saveGameStatusScript.PlayerTotalLuckyfloat;
@@ -257,6 +260,7 @@ public class GameStatus
         Hierbas = saveGameStatusScript.Hierbasfloat;
         Fuel = saveGameStatusScript.Fuelfloat;
         Mineral = saveGameStatusScript.Mineralfloat;
+        MechanicalParts = saveGameStatusScript.MechanicalPartsfloat;
         MedPack = saveGameStatusScript.MedPackfloat;
         MPItem = saveGameStatusScript.MPItemfloat;
         Helmet1 = saveGameStatusScript.Helmet1float;
@@ -324,6 +328,9 @@ public class GameStatus
         ItemDStageA = saveGameStatusScript.ItemDStageAPickfloat;
         ItemEStageA = saveGameStatusScript.ItemEStageAPickfloat;
         ItemFStageA = saveGameStatusScript.ItemFStageAPickfloat;
+        ItemAStageE = saveGameStatusScript.ItemAStageEPickfloat;
+        ItemBStageE = saveGameStatusScript.ItemBStageEPickfloat;
+        ItemCStageE = saveGameStatusScript.ItemCStageEPickfloat;
         ItemARoomA = saveGameStatusScript.ItemARoomAfloat;
         ItemBRoomA = saveGameStatusScript.ItemBRoomAfloat;
         ItemARoomB = saveGameStatusScript.ItemARoomBfloat;
@@ -343,6 +350,22 @@ public class GameStatus
         ItemHRoomC = saveGameStatusScript.ItemHRoomCfloat;
         ItemIRoomC = saveGameStatusScript.ItemIRoomCfloat;
         ItemJRoomC = saveGameStatusScript.ItemJRoomCfloat;
+        ItemARoomD = saveGameStatusScript.ItemARoomDfloat;
+        ItemBRoomD = saveGameStatusScript.ItemBRoomDfloat;
+        ItemCRoomD = saveGameStatusScript.ItemCRoomDfloat;
+        ItemDRoomD = saveGameStatusScript.ItemDRoomDfloat;
+        ItemERoomD = saveGameStatusScript.ItemERoomDfloat;
+        ItemFRoomD = saveGameStatusScript.ItemFRoomDfloat;
+        ItemGRoomD = saveGameStatusScript.ItemGRoomDfloat;
+        ItemHRoomD = saveGameStatusScript.ItemHRoomDfloat;
+        ItemIRoomD = saveGameStatusScript.ItemIRoomDfloat;
+        ItemJRoomD = saveGameStatusScript.ItemJRoomDfloat;
+        ItemKRoomD = saveGameStatusScript.ItemKRoomDfloat;
+        ItemLRoomD = saveGameStatusScript.ItemLRoomDfloat;
+        ItemMRoomD = saveGameStatusScript.ItemMRoomDfloat;
+        ItemNRoomD = saveGameStatusScript.ItemNRoomDfloat;
+        ItemORoomD = saveGameStatusScript.ItemORoomDfloat;
+        ItemPRoomD = saveGameStatusScript.ItemPRoomDfloat;
         ItemAWarehouse = saveGameStatusScript.ItemAWarehousefloat;
         ItemBWarehouse = saveGameStatusScript.ItemBWarehousefloat;
         ItemCWarehouse = saveGameStatusScript.ItemCWarehousefloat;
@@ -367,6 +390,7 @@ public class GameStatus
         BossVulge = saveGameStatusScript.BossVulgefloat;
         BossElecho = saveGameStatusScript.BossElechofloat;
         BossMedusa = saveGameStatusScript.BossMedusafloat;
+        Boss6 = saveGameStatusScript.Boss6float;
         KeyA = saveGameStatusScript.KeyAfloat;
         KeyB = saveGameStatusScript.KeyBfloat;
         KeyC = saveGameStatusScript.KeyCfloat;

@@ -652,6 +652,7 @@ public class GameStatusScript : MonoBehaviour {
         playerHPfloat = playerHP;
 
         playerMunitionfloat = playerMunition;
+        playerAttackfloat = playerAttack;
         unlockGalleryfloat = UnlockGallery;
 
         OnStagefloat = OnStage;
@@ -728,15 +729,6 @@ public class GameStatusScript : MonoBehaviour {
         MapAReadedfloat = MapAReaded;
 
         SaveGamefloat = SaveGame;
-        // SaveGame stays at 1 for about 0.1 seconds, long enough for other scripts polling it on
-        // their own updates to see the request. Because this check repeats every physics step
-        // while the flag is 1, several Invoke calls can be queued; each only sets the flag to 0,
-        // so extra calls are harmless.
-        if (SaveGame == 1)
-        {
-            System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.json"), JsonUtility.ToJson(new GameStatus(this)));
-            Invoke("SaveGameCooldown",0.1f);
-        }
 
         NewGamefloat = NewGame;
 
@@ -748,6 +740,7 @@ public class GameStatusScript : MonoBehaviour {
         Enemy04float = Enemy04;
         Enemy05float = Enemy05;
         Enemy06float = Enemy06;
+        Enemy06V3float = Enemy06V3;
         EnemyMechafloat = EnemyMecha;
         ES3ToESpacefloat = ES3ToESpace;
         ESpace03float = ESpace03;
@@ -855,6 +848,7 @@ public class GameStatusScript : MonoBehaviour {
         BossVulgefloat = BossVulge;
         BossElechofloat = BossElecho;
         BossMedusafloat = BossMedusa;
+        Boss6float = Boss6;
 
         KeyAfloat = KeyA;
         KeyBfloat = KeyB;
@@ -871,6 +865,16 @@ public class GameStatusScript : MonoBehaviour {
         MPItemfloat = MPItem;
 
         Roomfloat = Room;
+
+        // SaveGame stays at 1 for about 0.1 seconds, long enough for other scripts polling it on
+        // their own updates to see the request. Because this check repeats every physics step
+        // while the flag is 1, several Invoke calls can be queued; each only sets the flag to 0,
+        // so extra calls are harmless.
+        if (SaveGame == 1)
+        {
+            System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, "save.json"), JsonUtility.ToJson(new GameStatus(this)));
+            Invoke("SaveGameCooldown",0.1f);
+        }
     }
     /// <summary>
     /// Assigns MelodyStage and plays it looping; the clip restarts from the beginning each time
@@ -1159,6 +1163,9 @@ public class GameStatusScript : MonoBehaviour {
         ItemDStageAPick= 0;
         ItemEStageAPick= 0;
         ItemFStageAPick= 0;
+        ItemAStageEPick= 0;
+        ItemBStageEPick= 0;
+        ItemCStageEPick= 0;
 
 
         ItemARoomA= 0;

@@ -109,6 +109,9 @@ public class MenuController : MonoBehaviour
         GameStatusScript.ItemDStageAPick = 0;
         GameStatusScript.ItemEStageAPick = 0;
         GameStatusScript.ItemFStageAPick = 0;
+        GameStatusScript.ItemAStageEPick = 0;
+        GameStatusScript.ItemBStageEPick = 0;
+        GameStatusScript.ItemCStageEPick = 0;
         GameStatusScript.ItemARoomA = 0;
         GameStatusScript.ItemBRoomA = 0;
         GameStatusScript.ItemARoomB = 0;

@@ -123,6 +123,7 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 			// Main menu slots: 1 Save, 2 Equip, 3 Upgrade, 4 Enhance, 5 Exit.
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 1f && (SelectButton) == 0f) {
 				GameStatusScript.SaveGame = (1f);
+				GlidaSC.SavePassFloat = 1f;
 				// GameStatusScript.SaveGame is held at 1 for 0.2 s and then cleared by
 				// SaveButtonCooldown, so it reads as a short pulse rather than a latched flag.
 				Invoke("SaveButtonCooldown", 0.2f);

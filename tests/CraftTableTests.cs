@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -9,12 +11,12 @@ public class CraftTableTests : GameTest
     SpaceCraftTableScript stand;
     GameObject player;
 
-    void LayOut(float playerX = 1)
+    void LayOut(float playerX = 1, bool glida = false)
     {
         foreach (var m in Materials) Set(m, 0);
         foreach (var flag in typeof(PanelSpaceCraftTableScript).GetFields().Where(f => f.IsStatic && f.Name.StartsWith("CanCraft")))
             flag.SetValue(null, 0f);
-        player = At("Player", playerX);
+        player = glida ? LayOutPlayer().gameObject : At("Player", playerX);
         stand = Wire(Make<SpaceCraftTableScript>());
         stand.rb2D.gravityScale = 0;
         table = Wire(Make<PanelSpaceCraftTableScript>());
@@ -79,6 +81,26 @@ public class CraftTableTests : GameTest
         Keys("down", 2);
         Key("z");
         Assert.Equal((0f, 0f, false), (PanelSpaceCraftTableScript.PanelActive, GlidaSC.ToEvent, table.PanelSpaceCraftTable.activeSelf));
+    }
+
+    [Fact]
+    public void SaveSlotWritesThePlayersLiveState()
+    {
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        SharedState();
+        Make<GameStatusScript>();
+        LayOut(glida: true);
+        var glida = player.GetComponent<GlidaSC>();
+        glida.PlayerActualHP = 93;
+        Set("Cuero", 2);
+        Set("Metal", 1);
+        GameStatusScript.ItemARoomD = 1;
+        Key("c");
+        Press("x");
+        Engine.Run(0.3f);
+        var save = JsonDocument.Parse(File.ReadAllText(Path.Combine(Application.persistentDataPath, "save.json"))).RootElement;
+        Assert.Equal((93f, 2f, 1f, 1f), (save.GetProperty("PlayerHealthPoints").GetSingle(), save.GetProperty("Cuero").GetSingle(),
+            save.GetProperty("Metal").GetSingle(), save.GetProperty("ItemARoomD").GetSingle()));
     }
 
     [Fact]

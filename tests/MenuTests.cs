@@ -19,10 +19,12 @@ public class MenuTests : GameTest
     public void NewGameClearsEveryProgressFlag()
     {
         GameStatusScript.Enemy00 = GameStatusScript.BoxHPick = GameStatusScript.ItemEStageAPick = GameStatusScript.ItemPRoomD = 1;
+        GameStatusScript.ItemAStageEPick = GameStatusScript.ItemBStageEPick = GameStatusScript.ItemCStageEPick = 1;
         GameStatusScript.KeyE = GameStatusScript.Boss6 = GameStatusScript.SuitAUse = GameStatusScript.MapAReaded = GameStatusScript.CamZoom = 1;
         Scenes.MainMenu().NewGameButton();
         Assert.All(new[] { GameStatusScript.Enemy00, GameStatusScript.BoxHPick, GameStatusScript.ItemEStageAPick, GameStatusScript.ItemPRoomD,
-            GameStatusScript.KeyE, GameStatusScript.Boss6, GameStatusScript.SuitAUse, GameStatusScript.MapAReaded, GameStatusScript.CamZoom }, v => Assert.Equal(0, v));
+            GameStatusScript.KeyE, GameStatusScript.Boss6, GameStatusScript.SuitAUse, GameStatusScript.MapAReaded, GameStatusScript.CamZoom,
+            GameStatusScript.ItemAStageEPick, GameStatusScript.ItemBStageEPick, GameStatusScript.ItemCStageEPick }, v => Assert.Equal(0, v));
     }
 
     [Fact]
@@ -133,8 +135,10 @@ public class MenuTests : GameTest
     public void RestartFloatsClearsTheProgressAndTheSpeed()
     {
         GameStatusScript.PlayerSpeed = GameStatusScript.playerHP = GameStatusScript.Mineral = GameStatusScript.WeaponUpgrade = GameStatusScript.KeyB = 5;
+        GameStatusScript.ItemAStageEPick = GameStatusScript.ItemBStageEPick = GameStatusScript.ItemCStageEPick = 1;
         Make<GameStatusScript>().RestartFloats();
-        Assert.All(new[] { GameStatusScript.PlayerSpeed, GameStatusScript.playerHP, GameStatusScript.Mineral, GameStatusScript.WeaponUpgrade, GameStatusScript.KeyB }, v => Assert.Equal(0, v));
+        Assert.All(new[] { GameStatusScript.PlayerSpeed, GameStatusScript.playerHP, GameStatusScript.Mineral, GameStatusScript.WeaponUpgrade, GameStatusScript.KeyB,
+            GameStatusScript.ItemAStageEPick, GameStatusScript.ItemBStageEPick, GameStatusScript.ItemCStageEPick }, v => Assert.Equal(0, v));
     }
 
     [Fact]
