@@ -20,10 +20,11 @@ public class E00Script : MonoBehaviour
 
     /// <summary>
     /// These flags are static, so every E00Script in the scene shares them. One enemy's attack
-    /// cooldown or knockback affects all of them, and each Start resets them.
+    /// cooldown or knockback affects all of them, and each Start resets them. EnemyDefeat is each
+    /// enemy's own.
     /// </summary>
     public static bool Attacking;
-    public static bool EnemyDefeat;
+    public bool EnemyDefeat;
     public static bool EnemyKnockBack;
     public static bool EnemyOnKnockBack;
     public int i;

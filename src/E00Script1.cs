@@ -20,10 +20,10 @@ public class E00Script1 : MonoBehaviour
 
     /// <summary>
     /// These statics belong to E00Script1 alone and are not shared with E00Script. All instances of
-    /// this class share them, and each Start resets them.
+    /// this class share them, and each Start resets them. EnemyDefeat is each enemy's own.
     /// </summary>
     public static bool Attacking;
-    public static bool EnemyDefeat;
+    public bool EnemyDefeat;
     public static bool EnemyKnockBack;
     public static bool EnemyOnKnockBack;
     public int i;

@@ -17,10 +17,10 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// These flags are static, so all turrets of this class share defeat, knockback, attack and
-    /// move state.
+    /// Defeat is each turret's own. The flags below are static, so all turrets of this class share
+    /// knockback, attack and move state.
     /// </summary>
-    public static bool EnemyDefeat;
+    public bool EnemyDefeat;
 
     public static bool EnemyKnockBack;
     public static bool EnemyOnKnockBack;
@@ -279,8 +279,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Defeat sets a static flag, which stops damage for every turret of this class until the next
-    /// turret's Start clears it.
+    /// Defeat sets the flag that stops further damage to this turret.
     /// </summary>
     public void CheckHP()
     {

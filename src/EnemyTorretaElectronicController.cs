@@ -18,9 +18,10 @@ public class EnemyTorretaElectronicController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// Static flags are shared by every turret of this class, separately from the A class.
+    /// Defeat is each turret's own. The static flags below are shared by every turret of this
+    /// class, separately from the A class.
     /// </summary>
-    public static bool EnemyDefeat;
+    public bool EnemyDefeat;
 
     public static bool EnemyKnockBack;
     public static bool EnemyOnKnockBack;
@@ -285,8 +286,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
         }
     }
     /// <summary>
-    /// The static defeat flag stops damage for all turrets of this class once any one dies, until
-    /// the next turret's Start clears it.
+    /// The defeat flag stops further damage to this turret.
     /// </summary>
     public void CheckHP()
     {

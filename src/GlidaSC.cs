@@ -829,6 +829,7 @@ public class GlidaSC : MonoBehaviour
         if (OnWater == 1 && SuitA == 0)
         {
             DownHPW();
+            CheckHP();
             StartCoroutine(OnWaterCooldown());
         }
 

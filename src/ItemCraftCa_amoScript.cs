@@ -11,11 +11,7 @@ public class ItemCraftCañamoScript : MonoBehaviour
     public float Picked;
     public float CeroSpeed;
     public float DownSpeed;
-    /// <summary>
-    /// Static, so every instance shares it. One item touching or leaving ground changes the state
-    /// of all of them.
-    /// </summary>
-    public static bool OnGround;
+    public bool OnGround;
 
     public AudioSource audioSource;
     public AudioClip soundCollect;

@@ -80,6 +80,22 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void TwoGroundEnemiesInOneSceneAreBothDefeated()
+    {
+        GameStatusScript.Enemy00 = 0;
+        var enemies = new[] { GroundEnemy(30), GroundEnemy(30) };
+        Engine.Frame(0.02f);
+        foreach (var enemy in enemies)
+            for (int i = 0; i < 2; i++)
+            {
+                Hit(enemy, "MPAttack");
+                Engine.Run(0.2f);
+            }
+        Assert.Equal(2f, GameStatusScript.Enemy00);
+        Assert.All(enemies, enemy => Assert.True(enemy == null));
+    }
+
+    [Fact]
     public void TheVariantTakes2FromMPAttackAndDropsOnlyWhenItsRandomItemIs1()
     {
         GameStatusScript.Enemy00 = 0;
@@ -227,6 +243,20 @@ public class EnemyTests : GameTest
         dynamic second = Named(type.Name).GetComponent<Component>().gameObject.GetComponent<MonoBehaviour>();
         Hit(second, "Bullet");
         Assert.Equal(12f, (float)second.actualHP);
+    }
+
+    [Fact]
+    public void TwoTurretsOfOneClassInOneSceneAreBothDefeated()
+    {
+        var turrets = new[] { Turret(typeof(EnemyTorretaElectronicAController)), Turret(typeof(EnemyTorretaElectronicAController)) };
+        Engine.Frame(0.02f);
+        foreach (var turret in turrets)
+            for (int i = 0; i < 3; i++)
+            {
+                Hit(turret, "MPAttack");
+                Engine.Run(0.3f);
+            }
+        Assert.All(turrets, turret => Assert.True(turret == null));
     }
 
     Component Turret(System.Type type, float playerX = 30)

@@ -98,6 +98,21 @@ public class PickupTests : GameTest
         Assert.Equal("3", ((UnityEngine.UI.Text)typeof(GlidaSC).GetField(material + "Text").GetValue(glida)).text);
     }
 
+    [Fact]
+    public void TwoItemsSpawnedTogetherEachLandOnTheirOwnGroundTouch()
+    {
+        var prefab = Engine.Prefab("Item");
+        Wire(prefab.AddComponent<ItemCraftHierbasScript>());
+        var items = new[] { UnityEngine.Object.Instantiate(prefab, new Vector3(0, 5, 0), Quaternion.identity), UnityEngine.Object.Instantiate(prefab, new Vector3(2, 5, 0), Quaternion.identity) };
+        Engine.Run(0.1f);
+        Engine.Touch(items[0], new GameObject("Ground") { tag = "Ground" });
+        Engine.Run(0.1f);
+        Assert.Equal((0f, -3f), (items[0].GetComponent<Rigidbody2D>().velocity.y, items[1].GetComponent<Rigidbody2D>().velocity.y));
+        Engine.Touch(items[1], new GameObject("Ground") { tag = "Ground" });
+        Engine.Run(0.1f);
+        Assert.All(items, item => Assert.Equal(0f, item.GetComponent<Rigidbody2D>().velocity.y));
+    }
+
     [Theory]
     [InlineData(typeof(MedPackController))]
     [InlineData(typeof(MedPackStage0Controller))]

@@ -248,6 +248,16 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void WaterAtLowHPDefeatsThePlayer()
+    {
+        Start(hp: 4);
+        GameStatusScript.ChangeScene = 0;
+        Touch("Water");
+        Engine.Run(0.2f);
+        Assert.Equal((0f, 2f), (glida.PlayerActualHP, GameStatusScript.ChangeScene));
+    }
+
+    [Fact]
     public void StatusPanelTogglesWithSAfterItsLockButNotDuringAnEvent()
     {
         Start();
