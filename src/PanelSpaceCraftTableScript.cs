@@ -169,9 +169,9 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				PanelSpaceCraftTable.SetActive(false);
         		        CuadroSelectPos = (1f); NextButton = (0f); SelectButton = (0f);
 				OnEquipPanel = 0f; OnUpgradePanel = 0f; OnEnhancePanel = 0f;
-				// Setting GlidaSC.ToEvent back to 0 pairs with DebugVoid setting it to 1 on open.
-				// It stays 1 for as long as the table is open.
-				GlidaSC.ToEvent = 0f; PanelActive = 0f; }
+				// GlidaSC.ToEvent, set to 1 by DebugVoid on open, is held at 1 for another 0.2 s by
+				// DebugAttackVoid, as on the "z" close, so the held x does not reach the player.
+				StartCoroutine(DebugAttackVoid()); PanelActive = 0f; }
 
 			// "z" on the main menu closes the table from any slot. SelectButton is set before the
 			// coroutines start, so no other x or z check later in this step can fire.
@@ -408,11 +408,12 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				StartCoroutine(NextButtonCooldown());
 			}
 			// From the category level, "z" returns to the main menu (PanelActive 1). The cursor
-			// restarts at slot 1, but IndicadorCuadroSelect is left wherever it was last placed.
+			// restarts at slot 1, with IndicadorCuadroSelect back on Save.
 			if ((Input.GetKey("z")) && (SelectButton) == 0f && (OnEquipPanel) == 1f) {
 				MenuSpaceCraftTable.SetActive(true); PanelEquip.SetActive(false); PanelUpgrade.SetActive(false); PanelEnhance.SetActive(false);
 				IndicadorCuadroSelect.SetActive(false); CuadroSelect.SetActive(false);
 				CuadroSelect.transform.position = new Vector2(HelmetWP.transform.position.x, HelmetWP.transform.position.y);
+				IndicadorCuadroSelect.transform.position = new Vector2(SaveWP.transform.position.x, SaveWP.transform.position.y);
 				CuadroSelectPos = (1f);
 				SelectButton = 1f;
 				OnEquipPanel = 0f;
@@ -711,7 +712,7 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 			// From the variant row, "z" goes back to the category list by setting OnUpgradePanel
 			// to 1. PanelActive stays 3.
 			if ((Input.GetKey("z")) && (SelectButton) == 0f && (OnUpgradePanel) == 2f) {
-				CuadroSelect.transform.position = new Vector2(UPHelmet1WP.transform.position.x, HelmetWP.transform.position.y);
+				CuadroSelect.transform.position = new Vector2(UHelmetWP.transform.position.x, UHelmetWP.transform.position.y);
 				CuadroSelectPos = 1f;
 				SelectButton = 1f;
 				OnEquipPanel = 0f; OnUpgradePanel = 1f; OnEnhancePanel = 0f;
@@ -724,6 +725,7 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				MenuSpaceCraftTable.SetActive(true); PanelEquip.SetActive(false); PanelUpgrade.SetActive(false); PanelEnhance.SetActive(false);
 				IndicadorCuadroSelect.SetActive(false); CuadroSelect.SetActive(false);
 				CuadroSelect.transform.position = new Vector2(HelmetWP.transform.position.x, HelmetWP.transform.position.y);
+				IndicadorCuadroSelect.transform.position = new Vector2(SaveWP.transform.position.x, SaveWP.transform.position.y);
 				CuadroSelectPos = (1f);
 				SelectButton = 1f;
 				OnEquipPanel = 0f; OnUpgradePanel = 0f; OnEnhancePanel = 0f;
@@ -1133,7 +1135,7 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				MenuSpaceCraftTable.SetActive(true); PanelEquip.SetActive(false); PanelUpgrade.SetActive(false); PanelEnhance.SetActive(false);
 				Inventory.SetActive(false); Inventory.transform.position = new Vector2(InventoryWP0.transform.position.x, InventoryWP0.transform.position.y);
 				IndicadorCuadroSelect.SetActive(true); CuadroSelect.SetActive(false);
-				IndicadorCuadroSelect.transform.position = new Vector2(HelmetWP.transform.position.x, HelmetWP.transform.position.y);
+				IndicadorCuadroSelect.transform.position = new Vector2(SaveWP.transform.position.x, SaveWP.transform.position.y);
 				CuadroSelectPos = (1f);
 				SelectButton = 1f;
 				OnEquipPanel = 0f; OnUpgradePanel = 0f; OnEnhancePanel = 0f;
@@ -1159,29 +1161,29 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 
 	/// <summary>
 	/// CraftAmount recounts the GlidaSC material totals every physics step and sets each CanCraft
-	/// flag to 1 when its recipe's thresholds are met. For example, Cuero 5 ≥ 3 sets
-	/// CanCraftCueroBlanco to 1.
+	/// flag to 1 when its recipe's thresholds are met and to 0 when they are not. For example,
+	/// Cuero 5 ≥ 3 sets CanCraftCueroBlanco to 1.
 	/// </summary>
 	void CraftAmount() {//Material handler
 		if ((GlidaSC.Cuero) == (GlidaSC.Cuero + 3f)) { CanCraftCueroBlanco++; }
 		// CueroBlanco needs Cuero ≥ 3, which matches the 3 Cuero the craft takes at slot 16.
-		if ((GlidaSC.Cuero) >= (3f)) { CanCraftCueroBlanco = 1f; }
-		if ((GlidaSC.PiedraLunar) >= (2f) && (GlidaSC.Crystal) >= (2f)) { CanCraftVidrio = 1f; }
-		if ((GlidaSC.Mineral) >= (2f)) { CanCraftMetal = 1f; }
-		if ((GlidaSC.Hierbas) >= (1f) && (GlidaSC.PiedraLunar) >= (1f) && (GlidaSC.Crystal) >= (1f)) { CanCraftFuel = 1f; }
-		if ((GlidaSC.Hierbas) >= (5f) ) { CanCraftCañamo = 1f; }
+		if ((GlidaSC.Cuero) >= (3f)) { CanCraftCueroBlanco = 1f; } else { CanCraftCueroBlanco = 0f; }
+		if ((GlidaSC.PiedraLunar) >= (2f) && (GlidaSC.Crystal) >= (2f)) { CanCraftVidrio = 1f; } else { CanCraftVidrio = 0f; }
+		if ((GlidaSC.Mineral) >= (2f)) { CanCraftMetal = 1f; } else { CanCraftMetal = 0f; }
+		if ((GlidaSC.Hierbas) >= (1f) && (GlidaSC.PiedraLunar) >= (1f) && (GlidaSC.Crystal) >= (1f)) { CanCraftFuel = 1f; } else { CanCraftFuel = 0f; }
+		if ((GlidaSC.Hierbas) >= (5f) ) { CanCraftCañamo = 1f; } else { CanCraftCañamo = 0f; }
 
 		// Each upgrade recipe needs all three of its materials at the listed minimums. For
 		// example, Helmet2 needs CueroBlanco ≥ 3, Vidrio ≥ 3 and Mineral ≥ 3.
-		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Metal) >= (1f)) { CanCraftUpgradeHelmet1 = 1f; }
-		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (3f) && (GlidaSC.Mineral) >= (3f)) { CanCraftUpgradeHelmet2 = 1f; }
-		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Fuel) >= (2f)) { CanCraftUpgradeHelmet3 = 1f; }
-		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Cañamo) >= (5f) && (GlidaSC.Metal) >= (2f)) { CanCraftUpgradePetoA = 1f; }
-		if ((GlidaSC.CueroBlanco) >= (6f) && (GlidaSC.Cañamo) >= (5f) && (GlidaSC.Crystal) >= (5f)) { CanCraftUpgradePetoB = 1f; }
-		if ((GlidaSC.Cuero) >= (3f) && (GlidaSC.Metal) >= (1f) && (GlidaSC.PiedraLunar) >= (1f)) { CanCraftUpgradeBelt1 = 1f; }
-		if ((GlidaSC.Cuero) >= (3f) && (GlidaSC.Metal) >= (1f) && (GlidaSC.Mineral) >= (1f)) { CanCraftUpgradeBelt2 = 1f; }
-		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Fuel) >= (3f) && (GlidaSC.PiedraLunar) >= (1f)) { CanCraftUpgradeBoots = 1f; }
-		if ((GlidaSC.Metal) >= (1f) && (GlidaSC.Fuel) >= (3f) && (GlidaSC.MechanicalParts) >= (1f)) { CanCraftUpgradeWeapon = 1f; }
+		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Metal) >= (1f)) { CanCraftUpgradeHelmet1 = 1f; } else { CanCraftUpgradeHelmet1 = 0f; }
+		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Vidrio) >= (3f) && (GlidaSC.Mineral) >= (3f)) { CanCraftUpgradeHelmet2 = 1f; } else { CanCraftUpgradeHelmet2 = 0f; }
+		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Vidrio) >= (2f) && (GlidaSC.Fuel) >= (2f)) { CanCraftUpgradeHelmet3 = 1f; } else { CanCraftUpgradeHelmet3 = 0f; }
+		if ((GlidaSC.CueroBlanco) >= (5f) && (GlidaSC.Cañamo) >= (5f) && (GlidaSC.Metal) >= (2f)) { CanCraftUpgradePetoA = 1f; } else { CanCraftUpgradePetoA = 0f; }
+		if ((GlidaSC.CueroBlanco) >= (6f) && (GlidaSC.Cañamo) >= (5f) && (GlidaSC.Crystal) >= (5f)) { CanCraftUpgradePetoB = 1f; } else { CanCraftUpgradePetoB = 0f; }
+		if ((GlidaSC.Cuero) >= (3f) && (GlidaSC.Metal) >= (1f) && (GlidaSC.PiedraLunar) >= (1f)) { CanCraftUpgradeBelt1 = 1f; } else { CanCraftUpgradeBelt1 = 0f; }
+		if ((GlidaSC.Cuero) >= (3f) && (GlidaSC.Metal) >= (1f) && (GlidaSC.Mineral) >= (1f)) { CanCraftUpgradeBelt2 = 1f; } else { CanCraftUpgradeBelt2 = 0f; }
+		if ((GlidaSC.CueroBlanco) >= (3f) && (GlidaSC.Fuel) >= (3f) && (GlidaSC.PiedraLunar) >= (1f)) { CanCraftUpgradeBoots = 1f; } else { CanCraftUpgradeBoots = 0f; }
+		if ((GlidaSC.Metal) >= (1f) && (GlidaSC.Fuel) >= (3f) && (GlidaSC.MechanicalParts) >= (1f)) { CanCraftUpgradeWeapon = 1f; } else { CanCraftUpgradeWeapon = 0f; }
 
 		// The preview object for the highlighted item is shown only in Enhance, and only for slots
 		// 1-14. At a craft-button slot (16-29) every preview is hidden.

@@ -104,6 +104,22 @@ public class CraftTableTests : GameTest
     }
 
     [Fact]
+    public void XOnExitHoldsAGroundedPlayerStillThenFreesIt()
+    {
+        LayOut(glida: true);
+        var glida = player.GetComponent<GlidaSC>();
+        glida.rb2D.gravityScale = 0;
+        glida.rb2D.velocity = new Vector2(0, 0);
+        Engine.Touch(Named("GroundCheck"), new GameObject("Ground") { tag = "Ground" });
+        Key("c");
+        Keys("down", 4);
+        Press("x");
+        Assert.Equal((0f, 0f, 1f), (PanelSpaceCraftTableScript.PanelActive, glida.rb2D.velocity.y, GlidaSC.ToEvent));
+        Engine.Run(0.2f);
+        Assert.Equal((0f, 0f), (glida.rb2D.velocity.y, GlidaSC.ToEvent));
+    }
+
+    [Fact]
     public void EquipChoosesVariantsAndZStepsBackOneLevelAtATime()
     {
         Open();
@@ -125,8 +141,10 @@ public class CraftTableTests : GameTest
             Assert.Equal(1f, (float)typeof(GlidaSC).GetField(field).GetValue(null));
             Key("z");
         }
+        table.SaveWP.position = new Vector3(0, 5, 0);
         Key("z");
         Assert.Equal((1f, true), (PanelSpaceCraftTableScript.PanelActive, table.MenuSpaceCraftTable.activeSelf));
+        Assert.Equal(table.SaveWP.position, table.IndicadorCuadroSelect.transform.position);
     }
 
     [Fact]
@@ -146,10 +164,12 @@ public class CraftTableTests : GameTest
         Assert.Equal((1f, 0f, 0f), (PanelSpaceCraftTableScript.CanUpgradePetoA, PanelSpaceCraftTableScript.CanUpgradeBoots, PanelSpaceCraftTableScript.CanUpgradeWeapon));
         Key("z");
         Assert.Equal(2, PanelSpaceCraftTableScript.OnUpgradePanel);
+        table.SaveWP.position = new Vector3(0, 5, 0);
+        table.UHelmetWP.position = new Vector3(3, 3, 0);
         Key("z");
-        Assert.Equal(1, PanelSpaceCraftTableScript.OnUpgradePanel);
+        Assert.Equal((1f, table.UHelmetWP.position), (PanelSpaceCraftTableScript.OnUpgradePanel, table.CuadroSelect.transform.position));
         Key("z");
-        Assert.Equal(1, PanelSpaceCraftTableScript.PanelActive);
+        Assert.Equal((1f, table.SaveWP.position), (PanelSpaceCraftTableScript.PanelActive, table.IndicadorCuadroSelect.transform.position));
     }
 
     void Enhance()
@@ -209,6 +229,28 @@ public class CraftTableTests : GameTest
             Assert.All(Materials, m => Assert.True(Get(m) >= 0, m));
         }
         Assert.Contains(Materials, m => Get(m) < 7);
+    }
+
+    [Fact]
+    public void ARecipeWhoseSharedMaterialsWereSpentSpendsNothing()
+    {
+        Enhance();
+        table.SaveWP.position = new Vector3(0, 5, 0);
+        Set("PiedraLunar", 2);
+        Set("Crystal", 2);
+        Set("Hierbas", 1);
+        Key("down");
+        Key("x");
+        Key("x");
+        Assert.Equal(1, GlidaSC.Vidrio);
+        Key("z");
+        Keys("down", 3);
+        Key("x");
+        Key("x");
+        Assert.Equal((0f, 1f, 0f, 0f), (GlidaSC.Fuel, GlidaSC.Hierbas, GlidaSC.PiedraLunar, GlidaSC.Crystal));
+        Key("z");
+        Key("z");
+        Assert.Equal(table.SaveWP.position, table.IndicadorCuadroSelect.transform.position);
     }
 
     [Fact]
