@@ -83,15 +83,20 @@ public class EnemyTests : GameTest
     public void TwoGroundEnemiesInOneSceneAreBothDefeated()
     {
         GameStatusScript.Enemy00 = 0;
-        var enemies = new[] { GroundEnemy(30), GroundEnemy(30) };
+        DefeatEach(new[] { GroundEnemy(30), GroundEnemy(30) }, 2, 0.2f);
+        Assert.Equal(2f, GameStatusScript.Enemy00);
+    }
+
+    /// <summary>Defeats each enemy in turn with MPAttack hits, waiting out the knockback between hits.</summary>
+    static void DefeatEach(Component[] enemies, int hits, float gap)
+    {
         Engine.Frame(0.02f);
         foreach (var enemy in enemies)
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < hits; i++)
             {
                 Hit(enemy, "MPAttack");
-                Engine.Run(0.2f);
+                Engine.Run(gap);
             }
-        Assert.Equal(2f, GameStatusScript.Enemy00);
         Assert.All(enemies, enemy => Assert.True(enemy == null));
     }
 
@@ -248,15 +253,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void TwoTurretsOfOneClassInOneSceneAreBothDefeated()
     {
-        var turrets = new[] { Turret(typeof(EnemyTorretaElectronicAController)), Turret(typeof(EnemyTorretaElectronicAController)) };
-        Engine.Frame(0.02f);
-        foreach (var turret in turrets)
-            for (int i = 0; i < 3; i++)
-            {
-                Hit(turret, "MPAttack");
-                Engine.Run(0.3f);
-            }
-        Assert.All(turrets, turret => Assert.True(turret == null));
+        DefeatEach(new[] { Turret(typeof(EnemyTorretaElectronicAController)), Turret(typeof(EnemyTorretaElectronicAController)) }, 3, 0.3f);
     }
 
     Component Turret(System.Type type, float playerX = 30)
