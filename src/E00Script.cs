@@ -19,14 +19,12 @@ public class E00Script : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// These flags are static, so every E00Script in the scene shares them. One enemy's attack
-    /// cooldown or knockback affects all of them, and each Start resets them. EnemyDefeat is each
-    /// enemy's own.
+    /// Each enemy has its own attack cooldown, defeat and knockback flags, and its Start resets them.
     /// </summary>
-    public static bool Attacking;
+    public bool Attacking;
     public bool EnemyDefeat;
-    public static bool EnemyKnockBack;
-    public static bool EnemyOnKnockBack;
+    public bool EnemyKnockBack;
+    public bool EnemyOnKnockBack;
     public int i;
     
     public GameObject ProjectilPrefab;

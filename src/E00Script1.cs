@@ -19,13 +19,12 @@ public class E00Script1 : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// These statics belong to E00Script1 alone and are not shared with E00Script. All instances of
-    /// this class share them, and each Start resets them. EnemyDefeat is each enemy's own.
+    /// Each enemy has its own attack cooldown, defeat and knockback flags, and its Start resets them.
     /// </summary>
-    public static bool Attacking;
+    public bool Attacking;
     public bool EnemyDefeat;
-    public static bool EnemyKnockBack;
-    public static bool EnemyOnKnockBack;
+    public bool EnemyKnockBack;
+    public bool EnemyOnKnockBack;
     public int i;
     
     public GameObject ProjectilPrefab;
@@ -80,7 +79,7 @@ public class E00Script1 : MonoBehaviour
         
         playerPos = Vector2.Distance (player.position, transform.position);
 
-        // The chase stops during shared knockback or while GlidaSC.ToEvent is nonzero. The enemy
+        // The chase stops during its knockback or while GlidaSC.ToEvent is nonzero. The enemy
         // keeps its height.
         if (playerPos < rangePersecution && playerPos > rangeClose && !EnemyOnKnockBack && GlidaSC.ToEvent == 0)
         {
@@ -100,7 +99,7 @@ public class E00Script1 : MonoBehaviour
             speed = 0;
         }
         
-        // It fires and then starts the 3 s shared cooldown.
+        // It fires and then starts the 3 s cooldown.
         if (playerPos <= rangeAttack && !Attacking && GlidaSC.ToEvent == 0)
         {
             SpawnProjectilVoid();

@@ -17,13 +17,13 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// Defeat is each turret's own. The flags below are static, so all turrets of this class share
-    /// knockback, attack and move state.
+    /// Defeat, knockback and attack are each turret's own. CanMove is static, so all turrets of
+    /// this class share move state.
     /// </summary>
     public bool EnemyDefeat;
 
-    public static bool EnemyKnockBack;
-    public static bool EnemyOnKnockBack;
+    public bool EnemyKnockBack;
+    public bool EnemyOnKnockBack;
 
     public int i;
 
@@ -70,7 +70,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     //random attack
     public int[] RandomAttack;
 
-    public static bool Attacking;
+    public bool Attacking;
     public static bool CanMove;
 
     //random drop items
@@ -135,7 +135,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
             transform.localScale = new Vector3(-1, 1, 1);
         }
 
-        // Attacks start between rangeClose (3) and rangeAttack (6), once the shared Attacking flag
+        // Attacks start between rangeClose (3) and rangeAttack (6), once its Attacking flag
         // is clear.
         if (playerPos < rangeAttack && playerPos > rangeClose && Attacking == false)
         {

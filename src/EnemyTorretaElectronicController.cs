@@ -18,13 +18,13 @@ public class EnemyTorretaElectronicController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// Defeat is each turret's own. The static flags below are shared by every turret of this
-    /// class, separately from the A class.
+    /// Defeat, knockback and attack are each turret's own. CanMove is static and shared by every
+    /// turret of this class, separately from the A class.
     /// </summary>
     public bool EnemyDefeat;
 
-    public static bool EnemyKnockBack;
-    public static bool EnemyOnKnockBack;
+    public bool EnemyKnockBack;
+    public bool EnemyOnKnockBack;
 
     public int i;
 
@@ -71,7 +71,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
     //random attack
     public int[] RandomAttack;
 
-    public static bool Attacking;
+    public bool Attacking;
     public static bool CanMove;
 
     //random drop items
@@ -134,7 +134,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
             transform.localScale = new Vector3(-1, 1, 1);
         }
 
-        // Attacks start between 3 and 6 units, once the shared Attacking flag is clear.
+        // Attacks start between 3 and 6 units, once its Attacking flag is clear.
         if (playerPos < rangeAttack && playerPos > rangeClose && Attacking == false)
         {
             AttackSelect();

@@ -83,18 +83,18 @@ public class EnemyTests : GameTest
     public void TwoGroundEnemiesInOneSceneAreBothDefeated()
     {
         GameStatusScript.Enemy00 = 0;
-        DefeatEach(new[] { GroundEnemy(30), GroundEnemy(30) }, 2, 0.2f);
+        DefeatEach(new[] { GroundEnemy(30), GroundEnemy(30) }, new[] { "BulletB", "MPAttack" }, 0.3f);
         Assert.Equal(2f, GameStatusScript.Enemy00);
     }
 
-    /// <summary>Defeats each enemy in turn with MPAttack hits, waiting out the knockback between hits.</summary>
-    static void DefeatEach(Component[] enemies, int hits, float gap)
+    /// <summary>Defeats each enemy in turn with the same hits, waiting out the knockback between hits.</summary>
+    static void DefeatEach(Component[] enemies, string[] hits, float gap)
     {
         Engine.Frame(0.02f);
         foreach (var enemy in enemies)
-            for (int i = 0; i < hits; i++)
+            foreach (var hit in hits)
             {
-                Hit(enemy, "MPAttack");
+                Hit(enemy, hit);
                 Engine.Run(gap);
             }
         Assert.All(enemies, enemy => Assert.True(enemy == null));
@@ -253,7 +253,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void TwoTurretsOfOneClassInOneSceneAreBothDefeated()
     {
-        DefeatEach(new[] { Turret(typeof(EnemyTorretaElectronicAController)), Turret(typeof(EnemyTorretaElectronicAController)) }, 3, 0.3f);
+        DefeatEach(new[] { Turret(typeof(EnemyTorretaElectronicController)), Turret(typeof(EnemyTorretaElectronicController)) }, new[] { "MPAttack", "MPAttack", "MPAttack" }, 0.3f);
     }
 
     Component Turret(System.Type type, float playerX = 30)
