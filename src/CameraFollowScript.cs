@@ -68,13 +68,8 @@ public class CameraFollowScript : MonoBehaviour
         
     }
 
-    void FixedUpdate ()
+    void Update ()
     {
-        ActualCamSize = CamSize;
-        
-        // Mathf.Lerp clamps t to 1, so a speed of 5 or 100 sets the size at once.
-        cam.orthographicSize=Mathf.Lerp (cam.orthographicSize, CamSize, CameraSpeed);
-        
         // WichCamSize guards the toggle: 0 is zoomed in and 2 is zoomed out, and 1 or 3 are the
         // 0.2 s lockouts, so one press can't flip the zoom twice.
         if (Input.GetKeyDown ("q") && WichCamSize == 0 && GameStatusScript.ShipOnRide == 0) 
@@ -92,6 +87,14 @@ public class CameraFollowScript : MonoBehaviour
             
             GameStatusScript.CamZoom = 0;
         }
+    }
+
+    void FixedUpdate ()
+    {
+        ActualCamSize = CamSize;
+        
+        // Mathf.Lerp clamps t to 1, so a speed of 5 or 100 sets the size at once.
+        cam.orthographicSize=Mathf.Lerp (cam.orthographicSize, CamSize, CameraSpeed);
         
         changeObjetivefloat = changeObjetive;
         

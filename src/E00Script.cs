@@ -170,7 +170,7 @@ public class E00Script : MonoBehaviour
 
     public void CheckHP(){
 
-        if (actualHP <= 0)
+        if (actualHP <= 0 && EnemyDefeat == false)
         {
             EnemyDefeat = true;
             EnemyDefeatVoid();

@@ -171,7 +171,7 @@ public class E00Script1 : MonoBehaviour
 
     public void CheckHP(){
 
-        if (actualHP <= 0)
+        if (actualHP <= 0 && EnemyDefeat == false)
         {
             EnemyDefeat = true;
             EnemyDefeatVoid();

@@ -17,8 +17,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// Defeat, knockback and attack are each turret's own. CanMove is static, so all turrets of
-    /// this class share move state.
+    /// Defeat, knockback, attack and movement are each turret's own.
     /// </summary>
     public bool EnemyDefeat;
 
@@ -71,7 +70,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     public int[] RandomAttack;
 
     public bool Attacking;
-    public static bool CanMove;
+    public bool CanMove;
 
     //random drop items
     public float[] RandomDrop;
@@ -283,7 +282,7 @@ public class EnemyTorretaElectronicAController : MonoBehaviour
     /// </summary>
     public void CheckHP()
     {
-        if (actualHP <= 0)
+        if (actualHP <= 0 && EnemyDefeat == false)
         {
             EnemyDefeat = true;
             EnemyDefeatVoid();

@@ -18,8 +18,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
     public float speed;
 
     /// <summary>
-    /// Defeat, knockback and attack are each turret's own. CanMove is static and shared by every
-    /// turret of this class, separately from the A class.
+    /// Defeat, knockback, attack and movement are each turret's own.
     /// </summary>
     public bool EnemyDefeat;
 
@@ -72,7 +71,7 @@ public class EnemyTorretaElectronicController : MonoBehaviour
     public int[] RandomAttack;
 
     public bool Attacking;
-    public static bool CanMove;
+    public bool CanMove;
 
     //random drop items
     public float[] RandomDrop;

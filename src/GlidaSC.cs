@@ -530,8 +530,8 @@ public class GlidaSC : MonoBehaviour
 			bulletSpeed =.2f;
 		}
 
-		// Each run of the coroutine adds 5 MP, and ReachEnemy returns to 0 after 0.1 s. The MP
-		// clamp in FixedUpdate keeps the total within max.
+		// Each hit runs the coroutine once: it adds 5 MP and holds ReachEnemy at 2 until it
+		// returns to 0 after 0.1 s. The MP clamp in FixedUpdate keeps the total within max.
 		if(ReachEnemy==1) StartCoroutine(ReachEnemyCooldown());
 
 
@@ -842,7 +842,7 @@ public class GlidaSC : MonoBehaviour
 
         // GetKeyDown plus a 0.2 s gate means one med pack per press. RecoverHealth adds 25 HP and
         // uses one pack, and the overflow is clamped on the next step.
-        if (MedPack > 0 && Input.GetKeyDown("v") && CollectMedPack == 0 && PlayerActualHP != PlayerMaxHP)
+        if (MedPack > 0 && Input.GetKeyDown("v") && CollectMedPack == 0 && PlayerActualHP != PlayerMaxHP && ToEvent == 0)
         {
             RecoverHealth();
             StartCoroutine(PickMedPackVoid());
@@ -1394,7 +1394,7 @@ public class GlidaSC : MonoBehaviour
             ButtonCooldown = 2;
         }
 
-        if (Input.GetKeyUp("x"))
+        if (!Input.GetKey("x") && ButtonCooldown == 2)
         {
             StartCoroutine(ButtonCooldownVoid());
         }
@@ -1406,7 +1406,7 @@ public class GlidaSC : MonoBehaviour
         {
             rb2D.velocity += Vector2.up * Physics2D.gravity.y * (fallMultiplier - 1) * Time.deltaTime;
         }
- else if (rb2D.velocity.y > 0 && !Input.GetKeyDown(KeyCode.X) && ToEvent==0)
+ else if (rb2D.velocity.y > 0 && !Input.GetKey(KeyCode.X) && ToEvent==0)
         {
             rb2D.velocity += Vector2.up * Physics2D.gravity.y * (lowJumpMultiplier - 1) * Time.deltaTime;
         }
@@ -1984,7 +1984,7 @@ private void OnTriggerExit2D(Collider2D col)
 
 IEnumerator ReachEnemyCooldown()
 {
-    	ReachEnemy = 1;
+    	ReachEnemy = 2;
 		PlayerActualMP += 5;
 		yield return new WaitForSeconds(0.1f);
 		ReachEnemy = 0;

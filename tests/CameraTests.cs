@@ -27,8 +27,10 @@ public class CameraTests : GameTest
         Assert.Equal((20f, 10f), (camera.transform.position.x, camera.transform.position.y));
         Assert.Equal((false, true, true, 2.5f), (indicator.ZoomOutImage.activeSelf, indicator.ZoomInImage.activeSelf, croma.CromaCam.activeSelf, croma.CromaCam.transform.localScale.x));
 
-        Press("q");
-        Engine.Frame(0.02f);
+        Engine.Hold("q");
+        Engine.Frame(0.01f);
+        Engine.Release("q");
+        Engine.Run(0.04f, 0.01f);
         Assert.Equal((12f, 1f), (camera.cam.orthographicSize, GameStatusScript.CamZoom));
         Assert.Equal((true, false, 3.2f), (indicator.ZoomOutImage.activeSelf, indicator.ZoomInImage.activeSelf, croma.CromaCam.transform.localScale.x));
         Press("q");

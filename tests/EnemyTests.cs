@@ -256,6 +256,18 @@ public class EnemyTests : GameTest
         DefeatEach(new[] { Turret(typeof(EnemyTorretaElectronicController)), Turret(typeof(EnemyTorretaElectronicController)) }, new[] { "MPAttack", "MPAttack", "MPAttack" }, 0.3f);
     }
 
+    [Theory]
+    [InlineData(typeof(EnemyTorretaElectronicController))]
+    [InlineData(typeof(EnemyTorretaElectronicAController))]
+    public void ATurretDefeatedInItsAttackLeavesTheOthersChasing(System.Type type)
+    {
+        var far = Turret(type, 4);
+        far.transform.position = new Vector3(-4, 0, 0);
+        DefeatEach(new[] { Turret(type, 4) }, new[] { "MPAttack", "MPAttack", "MPAttack" }, 0.3f);
+        Engine.Run(0.5f);
+        Assert.True(far.transform.position.x > -3.5f);
+    }
+
     Component Turret(System.Type type, float playerX = 30)
     {
         player = At("Player", playerX);

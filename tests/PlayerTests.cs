@@ -69,8 +69,11 @@ public class PlayerTests : GameTest
         Engine.Run(0.1f);
         Engine.Release("x");
         Assert.False(PlayerCheckGround.isGrounded);
-        Engine.Run(0.1f);
-        Press("x");
+        Engine.Run(0.12f);
+        Engine.Hold("x");
+        Engine.Run(0.02f);
+        Engine.Release("x");
+        Engine.Frame(0.01f);
         Assert.InRange(glida.rb2D.velocity.y, 0f, 14f);
         Engine.Run(0.2f);
         Press("x");
@@ -169,6 +172,10 @@ public class PlayerTests : GameTest
         glida.PlayerActualHP = 50;
         Press("v");
         Assert.Equal(50, glida.PlayerActualHP);
+        glida.PlayerActualMP = 100;
+        GlidaSC.ReachEnemy = 1;
+        Engine.Run(0.2f);
+        Assert.Equal((105f, 0f), (glida.PlayerActualMP, GlidaSC.ReachEnemy));
     }
 
     [Theory]
