@@ -103,10 +103,11 @@ public class GameTextScript : MonoBehaviour
         Metal = GlidaSC.Metal;
         Fuel = GlidaSC.Fuel;
         PiedraLunar = GlidaSC.PiedraLunar;
-        Cañamo = GlidaSC.Cañamo;
-        Cañamo = GlidaSC.Cañamo;
-        Cañamo = GlidaSC.Cañamo;
-        Cañamo = GlidaSC.Cañamo;
+        Cuero = GlidaSC.Cuero;
+        Crystal = GlidaSC.Crystal;
+        Vidrio = GlidaSC.Vidrio;
+        CueroBlanco = GlidaSC.CueroBlanco;
+        Hierbas = GlidaSC.Hierbas;
     }
 
     /// <summary>
@@ -136,6 +137,7 @@ public class GameTextScript : MonoBehaviour
         if (index < lines.Length - 1)
         {
             index++;
+            StopAllCoroutines();
             zoneText.text = string.Empty;
             StartCoroutine(WriteText());
             Picked -= 1;
@@ -147,6 +149,7 @@ public class GameTextScript : MonoBehaviour
     /// </summary>
     public void ClearText()
     {
+        StopAllCoroutines();
         zoneText.text = string.Empty;
         OnText = 0;
         Picked -= 1;

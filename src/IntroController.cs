@@ -103,9 +103,8 @@ public class IntroController : MonoBehaviour
             CharacterSprite = 8;
         }
 
-        // Pressing x loads the stage here whether or not CanSkip is 1. The CanSkip check exists
-        // only in FixedUpdate.
-        if (Input.GetKey("x"))
+        // Pressing x loads the stage here only once CanSkip is 1, as in FixedUpdate.
+        if (Input.GetKey("x") && CanSkip == 1)
         {
             ClearText();
             ChangeScene();
@@ -144,10 +143,11 @@ public class IntroController : MonoBehaviour
             Invoke("ChangeScene", 0.2f);
         }
 
-        // Once a line is fully typed, a new 1.5 s cooldown coroutine starts on every physics step
-        // while it stays complete.
-        if (zoneText.text == lines[index])
+        // Once a line is fully typed, one 1.5 s cooldown coroutine starts; NextTextCooldown is 1
+        // while it runs.
+        if (zoneText.text == lines[index] && NextTextCooldown == 0)
         {
+            NextTextCooldown = 1;
             StartCoroutine (NextTextCooldownVoid());
         }
 

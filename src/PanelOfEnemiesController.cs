@@ -107,17 +107,17 @@ public class PanelOfEnemiesController : MonoBehaviour
         EnemyMechatext.text = EnemyMecha.ToString();
         ESpace03text.text = ESpace03.ToString();
 
-        // GetKey is true every frame the key is held, so OnPanel steps 0, 1, 2 and back to 0 keep
-        // one press from opening and closing the panel; 1 means a change is in progress and both
-        // branches skip it.
-        if (Input.GetKey("e") && ButtonCooldown == 0 && OnPanel == 0 && GlidaSC.ToEvent == 0 && !GlidaSC.PlayerDefeat)
+        // GetKeyDown is true only in the frame the key goes down, and OnPanel steps 0, 1, 2 and
+        // back to 0 keep one press from opening and closing the panel; 1 means a change is in
+        // progress and both branches skip it.
+        if (Input.GetKeyDown("e") && ButtonCooldown == 0 && OnPanel == 0 && GlidaSC.ToEvent == 0 && !GlidaSC.PlayerDefeat)
         {
             StartCoroutine(ActivePanelVoid());
             StartCoroutine(ButtonCooldownVoid());
         }
 
         // Closing is only allowed once OnPanel reaches 2, at least 0.2 seconds after opening.
-        if (Input.GetKey("e") && ButtonCooldown == 0 && OnPanel == 2 && GlidaSC.ToEvent == 0 && !GlidaSC.PlayerDefeat)
+        if (Input.GetKeyDown("e") && ButtonCooldown == 0 && OnPanel == 2 && GlidaSC.ToEvent == 0 && !GlidaSC.PlayerDefeat)
         {
             StartCoroutine(DeactivePanelVoid());
             StartCoroutine(ButtonCooldownVoid());

@@ -24,14 +24,13 @@ public class PanelPauseController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The cooldown stops the two branches below from pausing and resuming again while space is
-        // held.
-        if(Input.GetKey("space") && ButtonCooldown == 0 && Paused == false && GlidaSC.ToEvent == 0)
+        // The cooldown stops the second branch from resuming in the frame the first one pauses.
+        if(Input.GetKeyDown("space") && ButtonCooldown == 0 && Paused == false && GlidaSC.ToEvent == 0)
         {
             PauseGame();
         }
 
-        if(Input.GetKey("space") && ButtonCooldown == 0 && Paused == true && GlidaSC.ToEvent == 0)
+        if(Input.GetKeyDown("space") && ButtonCooldown == 0 && Paused == true && GlidaSC.ToEvent == 0)
         {
             ContinueGame();
         }

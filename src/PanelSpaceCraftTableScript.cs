@@ -560,12 +560,12 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 			// is not kept.
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 9f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 10f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 
 			if ((Input.GetKey("right")) && (CuadroSelectPos) == 11f && (NextButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(UPBelt2WP.transform.position.x, UPBelt2WP.transform.position.y);
@@ -585,12 +585,12 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				StartCoroutine(NextButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 11f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 12f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 
 			if ((Input.GetKey("right")) && (CuadroSelectPos) == 13f && (NextButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(UPBootsWP.transform.position.x, UPBootsWP.transform.position.y);
@@ -602,8 +602,8 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				StartCoroutine(NextButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 13f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 
 			if ((Input.GetKey("right")) && (CuadroSelectPos) == 14f && (NextButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(UPWeaponWP.transform.position.x, UPWeaponWP.transform.position.y);
@@ -615,13 +615,13 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				StartCoroutine(NextButtonCooldown()); }
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 14f && (SelectButton) == 0f) {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
-				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f);
-				StartCoroutine(NextButtonCooldown()); }
+				CuadroSelectPos = (15f); OnUpgradePanel = 3f; NextButton = (1f); SelectButton = 1f;
+				StartCoroutine(NextButtonCooldown()); StartCoroutine(SelectButtonCooldown()); }
 
 			// At slot 15 every upgrade counter above 0 is decremented on the same press, not only
 			// the one chosen. The counters run in the order Helmet1, Helmet2, Helmet3, PetoA,
 			// PetoB, Belt1, Belt2, Boots, Weapon. A counter at 0 is left unchanged and never goes
-			// below 0.
+			// below 0. SelectButton is set after them, so a held x waits out its cooldown.
 			if ((Input.GetKey("x")) && (CuadroSelectPos) == 15f && (SelectButton) == 0f && (CanUpgradeHelmet1) > 0f) {
 				CanUpgradeHelmet1--;
 				OnUpgradePanel = 3f;
@@ -678,6 +678,9 @@ public class PanelSpaceCraftTableScript : MonoBehaviour {
 				CuadroSelect.transform.position = new Vector2(AddUpgradeButtonWP.transform.position.x, AddUpgradeButtonWP.transform.position.y);
 				CuadroSelectPos = (15f); NextButton = (1f);
 				StartCoroutine(NextButtonCooldown()); }
+			if ((Input.GetKey("x")) && (CuadroSelectPos) == 15f && (SelectButton) == 0f) {
+				SelectButton = 1f;
+				StartCoroutine(SelectButtonCooldown()); }
 
 			// The "z" checks here run from deepest to shallowest: 4, then 3, then 2, then 1. Each
 			// one sets SelectButton to 1 so only one level is undone per press.

@@ -151,7 +151,7 @@ public class CraftTableTests : GameTest
     public void TheAddUpgradeButtonTakesOneFromEveryCounterAboveZero()
     {
         Open();
-        PanelSpaceCraftTableScript.CanUpgradePetoA = 2;
+        PanelSpaceCraftTableScript.CanUpgradePetoA = 4;
         PanelSpaceCraftTableScript.CanUpgradeBoots = 1;
         PanelSpaceCraftTableScript.CanUpgradeWeapon = 0;
         Keys("down", 2);
@@ -161,7 +161,12 @@ public class CraftTableTests : GameTest
         Key("x");
         Assert.Equal(2, PanelSpaceCraftTableScript.OnUpgradePanel);
         Key("x");
-        Assert.Equal((1f, 0f, 0f), (PanelSpaceCraftTableScript.CanUpgradePetoA, PanelSpaceCraftTableScript.CanUpgradeBoots, PanelSpaceCraftTableScript.CanUpgradeWeapon));
+        Assert.Equal((4f, 1f), (PanelSpaceCraftTableScript.CanUpgradePetoA, PanelSpaceCraftTableScript.CanUpgradeBoots));
+        Engine.Hold("x");
+        Engine.Run(0.1f);
+        Engine.Release("x");
+        Engine.Run(0.2f);
+        Assert.Equal((3f, 0f, 0f), (PanelSpaceCraftTableScript.CanUpgradePetoA, PanelSpaceCraftTableScript.CanUpgradeBoots, PanelSpaceCraftTableScript.CanUpgradeWeapon));
         Key("z");
         Assert.Equal(2, PanelSpaceCraftTableScript.OnUpgradePanel);
         table.SaveWP.position = new Vector3(0, 5, 0);

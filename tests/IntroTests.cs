@@ -31,17 +31,24 @@ public class IntroTests : GameTest
         Assert.Equal((94 / 255f, 1f), (intro.CharacterIdleA.color.r, intro.CharacterIdleB.color.r));
         Assert.True(intro.PanelCharacterB.activeSelf);
         Assert.StartsWith("d", intro.zoneText.text);
-        Engine.Run(55.5f);
+        Engine.Run(1f);
+        Assert.Equal(1, intro.CharacterSprite);
+        Engine.Run(54.5f);
         Assert.Null(loaded);
         Engine.Run(1f);
         Assert.Equal("Stage0", loaded);
     }
 
     [Fact]
-    public void XSkipsToStage0()
+    public void XSkipsToStage0OnceTheLoadStatusAllowsIt()
     {
-        LayOut();
+        GameStatusScript.canLoad = 1;
+        var intro = LayOut();
         Engine.Run(0.5f);
+        Press("x");
+        Assert.Null(loaded);
+        Engine.Run(2.1f);
+        Assert.True(intro.CanSkipPanel.activeSelf);
         Press("x");
         Assert.Equal("Stage0", loaded);
     }

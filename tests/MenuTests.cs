@@ -170,6 +170,8 @@ public class MenuTests : GameTest
         Assert.Equal((0f, true, true), (Time.timeScale, PanelPauseController.Paused, pause.PanelPause.activeSelf));
         Engine.Run(0.2f);
         Engine.Release("space");
+        Assert.Equal(0, Time.timeScale);
+        Press("space");
         Assert.Equal(1, Time.timeScale);
         Engine.Run(0.3f);
         pause.PauseGame();
@@ -237,6 +239,10 @@ public class MenuTests : GameTest
         Engine.Run(0.3f);
         Press("e");
         Assert.False(tally.PanelofEnemies.activeSelf);
+        Engine.Run(0.2f);
+        Engine.Hold("e");
+        Engine.Run(0.25f);
+        Assert.True(tally.PanelofEnemies.activeSelf);
     }
 
     [Fact]
@@ -247,13 +253,15 @@ public class MenuTests : GameTest
         Engine.Frame(0.02f);
         text.StartDialogue();
         Assert.Equal(("H", 1f), (text.zoneText.text, GameTextScript.OnText));
-        Engine.Run(0.5f);
-        Assert.Equal("Hola", text.zoneText.text);
+        Engine.Run(0.1f);
         text.NextText();
         Engine.Run(0.6f);
         text.NextText();
         Assert.Equal("Adios", text.zoneText.text);
+        text.StartDialogue();
+        Engine.Run(0.1f);
         text.ClearText();
+        Engine.Run(0.5f);
         Assert.Equal(("", 0f), (text.zoneText.text, GameTextScript.OnText));
         GameTextScript.Hierbas = 6;
         Engine.Frame(0.02f);

@@ -96,6 +96,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
         public void StopCoroutine(IEnumerator routine) => Engine.StopRoutine(routine);
+        public void StopAllCoroutines() => Engine.StopRoutines(this);
         public void Invoke(string methodName, float time) => Engine.QueueCall(this, methodName, time);
     }
 
