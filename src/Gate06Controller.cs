@@ -32,9 +32,9 @@ public class Gate06Controller : MonoBehaviour
         if (playerPos < OnRange)
         {
             ButtonText.SetActive(true);
-            if (Input.GetKey("w"))
+            // The coroutine sets ToEvent to 1 at once, so a held W starts it only once.
+            if (Input.GetKey("w") && GlidaSC.ToEvent == 0)
             {
-                // Every frame W is held starts another coroutine.
                 StartCoroutine(ChangeSceneVoid());
             }
         }

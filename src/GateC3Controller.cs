@@ -55,12 +55,11 @@ public class GateC3Controller : MonoBehaviour
         ColliderWhileOpen.SetActive(false);
     }
 
-    // Update is called once per frame
-    void Update()
+    void FixedUpdate()
     {
         playerPos = Vector2.Distance(player.position, transform.position);
 
-        // Targets are worked out again each frame from the start markers: open is 6 units up and
+        // Targets are worked out again each step from the start markers: open is 6 units up and
         // down, closed is the markers themselves.
         ObjetiveUp = new Vector2(StartUpPos.position.x, StartUpPos.position.y + 6f);
         ObjetiveLow = new Vector2(StartLowPos.position.x, StartLowPos.position.y - 6f);
@@ -92,7 +91,7 @@ public class GateC3Controller : MonoBehaviour
         //Open
         if (GateOpen == 1)
         {
-            // At speed 9 the 6-unit slide takes about 0.67 s, which fits inside the 0.85 s before
+            // At speed 9 the 6-unit slide takes about 0.67 s, which fits inside the 0.95 s before
             // GateOpen becomes 2.
             Vector2 newPos = Vector2.MoveTowards(rb2DUp.position, ObjetiveUp, speed * Time.deltaTime);
             rb2DUp.MovePosition(newPos);
@@ -104,7 +103,7 @@ public class GateC3Controller : MonoBehaviour
         //CLose
         if (GateOpen == 3)
         {
-            // At speed 12 the 6-unit return takes 0.5 s, matching the wait before the closed
+            // At speed 12 the 6-unit return takes 0.5 s, within the 0.6 s before the closed
             // sprite comes back.
             Vector2 newPos = Vector2.MoveTowards(rb2DUp.position, ObjetiveUpClose, speedClose * Time.deltaTime);
             rb2DUp.MovePosition(newPos);
@@ -134,9 +133,9 @@ public class GateC3Controller : MonoBehaviour
         GateClosed.SetActive(false);
         // This collider stays on only during the first 0.35 s of opening.
         ColliderWhileOpen.SetActive(true);
+        GateOpen = 1;
         yield return new WaitForSeconds(0.1f);
         //ANIM: Abrir
-        GateOpen = 1;
         SoundOpenVoid();
         yield return new WaitForSeconds(.25f);
         ColliderWhileOpen.SetActive(false);
@@ -151,9 +150,9 @@ public class GateC3Controller : MonoBehaviour
         Upper.SetActive(true);
         Lower.SetActive(true);
         GateClosed.SetActive(false);
+        GateOpen = 3;
         yield return new WaitForSeconds(0.1f);
         //ANIM: Cerrar
-        GateOpen = 3;
         SoundCloseVoid();
         yield return new WaitForSeconds(.5f);
         Upper.SetActive(false);

@@ -38,7 +38,8 @@ public class GateC7Controller : MonoBehaviour
     public Rigidbody2D rb2DLow;
 
     /// <summary>
-    /// Holds only the whole values 0 to 3, so the exact == checks in Update are safe on this float.
+    /// Holds only the whole values 0 to 3, so the exact == checks in FixedUpdate are safe on this
+    /// float.
     /// </summary>
     public float GateOpen;
 
@@ -71,8 +72,7 @@ public class GateC7Controller : MonoBehaviour
         ColliderWhileOpen.SetActive(false);
     }
 
-    // Update is called once per frame
-    void Update()
+    void FixedUpdate()
     {
         playerPos = Vector2.Distance(player.position, transform.position);
 
@@ -84,8 +84,8 @@ public class GateC7Controller : MonoBehaviour
         Vector2 ObjetiveUp = new Vector2(StartUpPos.position.x, StartUpPos.position.y);
         Vector2 ObjetiveLow = new Vector2(StartLowPos.position.x, StartLowPos.position.y);
 
-        // Input.GetKey stays true while the key is held, but the coroutine sets no guard before
-        // its first yield. Every held frame in state 0 starts another open routine.
+        // Input.GetKey stays true while the key is held, and the coroutine sets GateOpen to 1 before
+        // its first yield, so a held key starts one open routine.
         if (playerPos < OnRange && GateOpen == 0)
         {
             ButtonText.SetActive(true);
@@ -153,15 +153,14 @@ public class GateC7Controller : MonoBehaviour
 
         ColliderWhileOpen.SetActive(true);
 
-        // The 0.1 s wait gives the moving halves a frame to appear before they start sliding.
-        yield return new WaitForSeconds(0.1f);
-
         GateOpen = 1;
+
+        yield return new WaitForSeconds(0.1f);
 
         SoundOpenVoid();
 
-        // 0.25 s + 0.6 s of sliding at speed 9 covers about 7.6 units, more than the 6-unit
-        // travel, so the halves arrive before state 2.
+        // 0.1 s + 0.25 s + 0.6 s of sliding at speed 9 covers about 8.6 units, more than the
+        // 6-unit travel, so the halves arrive before state 2.
         yield return new WaitForSeconds(0.25f);
 
         ColliderWhileOpen.SetActive(false);
@@ -178,14 +177,14 @@ public class GateC7Controller : MonoBehaviour
 
         GateClosed.SetActive(false);
 
-        yield return new WaitForSeconds(0.1f);
-
         GateOpen = 3;
+
+        yield return new WaitForSeconds(0.1f);
 
         SoundCloseVoid();
 
-        // At speed 12 the halves close 6 units in 0.5 s, so they are back at the start exactly
-        // when the static closed gate is swapped in.
+        // At speed 12 the halves close 6 units in 0.5 s, so they are back at the start before
+        // the static closed gate is swapped in.
         yield return new WaitForSeconds(0.5f);
 
         Upper.SetActive(false);

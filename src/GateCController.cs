@@ -38,7 +38,8 @@ public class GateCController : MonoBehaviour
     public Rigidbody2D rb2DLow;
 
     /// <summary>
-    /// Holds only the whole values 0 to 3, so the exact == checks in Update are safe on this float.
+    /// Holds only the whole values 0 to 3, so the exact == checks in FixedUpdate are safe on this
+    /// float.
     /// </summary>
     public float GateOpen;
 
@@ -71,8 +72,7 @@ public class GateCController : MonoBehaviour
         ColliderWhileOpen.SetActive(false);
     }
 
-    // Update is called once per frame
-    void Update()
+    void FixedUpdate()
     {
         playerPos = Vector2.Distance(player.position, transform.position);
 
@@ -153,15 +153,14 @@ public class GateCController : MonoBehaviour
 
         ColliderWhileOpen.SetActive(true);
 
-        // The 0.1 s wait gives the moving halves a frame to appear before they start sliding.
-        yield return new WaitForSeconds(0.1f);
-
         GateOpen = 1;
+
+        yield return new WaitForSeconds(0.1f);
 
         SoundOpenVoid();
 
-        // 0.25 s + 0.6 s of sliding at speed 9 covers about 7.6 units, more than the 6-unit
-        // travel, so the halves arrive before state 2.
+        // 0.1 s + 0.25 s + 0.6 s of sliding at speed 9 covers about 8.6 units, more than the
+        // 6-unit travel, so the halves arrive before state 2.
         yield return new WaitForSeconds(0.25f);
 
         ColliderWhileOpen.SetActive(false);
@@ -178,14 +177,14 @@ public class GateCController : MonoBehaviour
 
         GateClosed.SetActive(false);
 
-        yield return new WaitForSeconds(0.1f);
-
         GateOpen = 3;
+
+        yield return new WaitForSeconds(0.1f);
 
         SoundCloseVoid();
 
-        // At speed 12 the halves close 6 units in 0.5 s, so they are back at the start exactly
-        // when the static closed gate is swapped in.
+        // At speed 12 the halves close 6 units in 0.5 s, so they are back at the start before
+        // the static closed gate is swapped in.
         yield return new WaitForSeconds(0.5f);
 
         Upper.SetActive(false);

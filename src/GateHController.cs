@@ -63,7 +63,7 @@ public class GateHController : MonoBehaviour
         ColliderWhileOpen.SetActive(false);
     }
 
-    void Update()
+    void FixedUpdate()
 
     {
 
@@ -192,9 +192,8 @@ public class GateHController : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs the opening sequence. Update can start this on every frame "w" is held while GateOpen
-    /// is still 0, so a second copy can begin during the first 0.1 s wait before GateOpen becomes
-    /// 1.
+    /// Runs the opening sequence. GateOpen becomes 1 before the first wait, so a held "w" starts
+    /// it only once.
     /// </summary>
     IEnumerator OpenGateVoid()
 
@@ -214,13 +213,13 @@ public class GateHController : MonoBehaviour
 
         ColliderWhileOpen.SetActive(true);
 
+        // State 1 makes FixedUpdate slide the halves toward the open targets at speed 9 per
+        // second; covering 6 units takes about 0.67 s.
+        GateOpen = 1;
+
         yield return new WaitForSeconds(0.1f);
 
         TransitionController.ExitPanel = 0;
-
-        // State 1 makes Update slide the halves toward the open targets at speed 9 per second;
-        // covering 6 units takes about 0.67 s.
-        GateOpen = 1;
 
         SoundOpenVoid();
 

@@ -63,7 +63,7 @@ public class GateIController : MonoBehaviour
         ColliderWhileOpen.SetActive(false);
     }
 
-    void Update()
+    void FixedUpdate()
 
     {
 
@@ -213,13 +213,13 @@ public class GateIController : MonoBehaviour
 
         ColliderWhileOpen.SetActive(true);
 
+        // At speed 9 per second the 6 units of travel take about 0.67 s, which is within the 0.95
+        // s before state 2.
+        GateOpen = 1;
+
         yield return new WaitForSeconds(0.1f);
 
         TransitionController.ExitPanel = 0;
-
-        // At speed 9 per second the 6 units of travel take about 0.67 s, which is within the 0.85
-        // s before state 2.
-        GateOpen = 1;
 
         SoundOpenVoid();
 

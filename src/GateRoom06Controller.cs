@@ -62,9 +62,9 @@ public class GateRoom06Controller : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the key gates, this Update never clears the prompt based on a key flag.
+    /// Unlike the key gates, this FixedUpdate never clears the prompt based on a key flag.
     /// </summary>
-    void Update()
+    void FixedUpdate()
 
     {
 
@@ -210,11 +210,11 @@ public class GateRoom06Controller : MonoBehaviour
 
         GlidaSC.ToEvent = 1;
 
+        GateOpen = 1;
+
         yield return new WaitForSeconds(0.1f);
 
         TransitionController.ExitPanel =0;
-
-        GateOpen = 1;
 
         // Opening moves at speed 9 per second, so the 6 units take about 0.67 s, well inside the
         // waits that follow.

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Shows its prompt only while ItemAStageAPick is 0, but never writes that value, so collection
-/// lasts only until Collect is reset.
+/// Shows its prompt only while ItemAStageAPick is 0, and sets it when the herb is collected.
 /// </summary>
 public class HierbasController3 : MonoBehaviour
 {
@@ -76,6 +75,7 @@ public class HierbasController3 : MonoBehaviour
         Instantiate(HierbasPrefab, spawnItem.position, spawnItem.rotation);
         Collect = 1;
         PlaySoundCollect();
+        GameStatusScript.ItemAStageAPick = 250f;
     }
     public void PlaySoundCollect()
     {

@@ -31,8 +31,7 @@ public class ItemCraftCañamoScript : MonoBehaviour
         if (OnGround == true)
         {
             rb2D.velocity = new Vector2(CeroSpeed, CeroSpeed);
-            // An all-zero Quaternion is not a valid rotation. Quaternion.identity is (0,0,0,1).
-            transform.rotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);
+            transform.rotation = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
             rb2D.gravityScale = 0;
         }
 

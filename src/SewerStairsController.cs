@@ -59,15 +59,15 @@ public class SewerStairsController : MonoBehaviour
         {
             Floor=0F;
         }
-        // A held key teleports once; the cooldown below blocks the next jump for half a second, so
-        // the player is not sent straight back.
-        if(ButtonCooldown==0F && Floor==1F && Input.GetKey("w")){
+        // A press teleports once, however long the key is held; the cooldown below blocks the next
+        // jump for half a second.
+        if(ButtonCooldown==0F && Floor==1F && Input.GetKeyDown("w")){
             // Floor 1 means standing at A, so the player is moved to B; floor 2 moves them from B
             // to A.
             player.position = SpawnPositionB.position;
             StartCoroutine(ButtonCooldownVoid());
         }
-        if(ButtonCooldown==0F && Floor==2F && Input.GetKey("w")){
+        if(ButtonCooldown==0F && Floor==2F && Input.GetKeyDown("w")){
             player.position = SpawnPositionA.position;
             StartCoroutine(ButtonCooldownVoid());
         }

@@ -88,14 +88,13 @@ public class SpaceShipController : MonoBehaviour
             // arrives.
             Invoke("ShowRideText",0.1F);
             Invoke("ShowStatusText",0.1F);
-            // GetKey fires on each frame the key is held, so a held r can start more than one ride
-            // coroutine.
-            if(Input.GetKey("r") && CanRide == 2F)
+            // GetKeyDown fires once per press, so a held r starts one ride coroutine.
+            if(Input.GetKeyDown("r") && CanRide == 2F)
             {
               GlidaSC.ToEvent=1F;
               StartCoroutine(RideVoid());
             }
-            if(Input.GetKey("r") && CanRide != 2F)
+            if(Input.GetKeyDown("r") && CanRide != 2F)
             {
                 CantSelectVoid();
             }

@@ -22,8 +22,6 @@ public class SpaceShipOnRideController : MonoBehaviour
     void FixedUpdate()
     {
         Move();
-        // GetKeyDown and GetKeyUp checked in FixedUpdate can miss presses that fall between
-        // physics steps, leaving the speed at its old value.
         SecondSpeedVoid();
         PlanetTypefloat=PlanetType;
         if(PlanetNear == 1F && Input.GetKey("w"))
@@ -64,11 +62,11 @@ public class SpaceShipOnRideController : MonoBehaviour
 
     void SecondSpeedVoid()
     {
-       if(Input.GetKeyDown("v"))
+       if(Input.GetKey("v"))
         {
            speed = 20F;
         }
-       if(Input.GetKeyUp("v"))
+       if(!Input.GetKey("v"))
         {
            speed = 9F;
         } 

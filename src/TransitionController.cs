@@ -40,8 +40,7 @@ public class TransitionController : MonoBehaviour
 
         float newGame = GameStatusScript.NewGame;
 
-        // A flag stays 1 for 0.1 s until its coroutine clears it, so several physics steps in that
-        // window can each start another copy.
+        // Each coroutine clears its flag as it starts, so one request runs one copy.
         if (ClearLevel == 1)
         {
             StartCoroutine(TransitionClearLevel());
@@ -69,11 +68,8 @@ public class TransitionController : MonoBehaviour
     {
         // GlidaSC.ToEvent is 1 for the whole fade and set back to 0 at the end.
         GlidaSC.ToEvent = 1;
-        yield return new WaitForSeconds(0.1f);
-
-        // The flag is cleared only after the first wait, so the flag check can start further
-        // copies before this.
         ClearLevel = 0;
+        yield return new WaitForSeconds(0.1f);
 
                 Color Transparency = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0f);
         TransitionSprite.color = Transparency;
@@ -105,9 +101,8 @@ public class TransitionController : MonoBehaviour
     IEnumerator TransitionExitPanel()
     {
         GlidaSC.ToEvent = 1;
-        yield return new WaitForSeconds(0.1f);
-
         ExitPanel = 0;
+        yield return new WaitForSeconds(0.1f);
 
         Color Transparency = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0f);
         TransitionSprite.color = Transparency;
@@ -139,6 +134,7 @@ public class TransitionController : MonoBehaviour
     IEnumerator TransitionStartStages()
     {
         GlidaSC.ToEvent = 1;
+        StartStages = 0;
         // Colour is set before the image is activated so it never shows a frame with an old alpha.
         Color Transparency1 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 1f);
         TransitionSprite.color = Transparency1;
@@ -148,8 +144,6 @@ public class TransitionController : MonoBehaviour
         TransitionSprite.color = Transparency;
 
         yield return new WaitForSeconds(0.1f);
-
-        StartStages = 0;
 
         Color Transparency6 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.88235295f);
         TransitionSprite.color = Transparency6; yield return new WaitForSeconds(0.1f);

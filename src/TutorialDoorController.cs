@@ -73,14 +73,14 @@ public class TutorialDoorController : MonoBehaviour
             Floor = 0;
         }
 
-        if (ButtonCooldown == 0 && Floor == 1 && Input.GetKey("w"))
+        if (ButtonCooldown == 0 && Floor == 1 && Input.GetKeyDown("w"))
         {
-            // After teleporting to B, the next frame reads Floor 2 and would send the player back;
-            // the 0.5 s cooldown stops that while W is held.
+            // After teleporting to B, the next frame reads Floor 2; only a new press of W sends
+            // the player back.
             player.position = SpawnPositionB.position;
             StartCoroutine(ButtonCooldownVoid());
         }
-        if (ButtonCooldown == 0 && Floor == 2 && Input.GetKey("w"))
+        if (ButtonCooldown == 0 && Floor == 2 && Input.GetKeyDown("w"))
         {
             player.position = SpawnPositionA.position;
             StartCoroutine(ButtonCooldownVoid());

@@ -72,14 +72,13 @@ public class TutorialStairsController : MonoBehaviour
             Floor = 0;
         }
 
-        if (ButtonCooldown == 0 && Floor == 1 && Input.GetKey("w"))
+        if (ButtonCooldown == 0 && Floor == 1 && Input.GetKeyDown("w"))
         {
-            // Teleporting lands inside B's range; the 0.5 s cooldown keeps a held W from sending
-            // the player straight back.
+            // Teleporting lands inside B's range; only a new press of W sends the player back.
             player.position = SpawnPositionB.position;
             StartCoroutine(ButtonCooldownVoid());
         }
-        if (ButtonCooldown == 0 && Floor == 2 && Input.GetKey("w"))
+        if (ButtonCooldown == 0 && Floor == 2 && Input.GetKeyDown("w"))
         {
             player.position = SpawnPositionA.position;
             StartCoroutine(ButtonCooldownVoid());

@@ -104,18 +104,24 @@ public class GateTests : GameTest
         var gate = Gate(type, 3, Halves);
         var audio = (AudioSource)type.GetField("audioSource").GetValue(gate);
         Assert.True(Obj(gate, "ButtonText").activeSelf);
-        Press("w");
-        Engine.Run(1.2f);
+        Engine.Hold("w");
+        Engine.Run(0.1f);
+        Engine.Release("w");
+        Engine.Run(0.86f, 0.005f);
         Assert.Equal((6f, -6f), (Y(gate, "rb2DUp"), Y(gate, "rb2DLow")), new Near());
         Assert.Equal(type.GetField("soundOpen").GetValue(gate), audio.clip);
-        Walk(14);
-        Engine.Run(0.5f);
-        Assert.Equal(6f, Y(gate, "rb2DUp"));
         Walk(16);
-        Engine.Run(1f);
+        Engine.Run(0.62f);
         Assert.Equal((0f, 0f), (Y(gate, "rb2DUp"), Y(gate, "rb2DLow")), new Near());
         Assert.True(Obj(gate, "GateClosed").activeSelf);
         Assert.Equal(type.GetField("soundClose").GetValue(gate), audio.clip);
+        Walk(3);
+        Press("w");
+        Engine.Run(1.2f);
+        Assert.True(Obj(gate, "Upper").activeSelf);
+        Walk(14);
+        Engine.Run(0.5f);
+        Assert.Equal(6f, Y(gate, "rb2DUp"));
     }
 
     [Theory]
@@ -138,11 +144,17 @@ public class GateTests : GameTest
             SceneManager.sceneLoaded += scene => loaded = scene;
             GameStatusScript.KeyE = 1;
         }
-        Gate(type, 1, Halves);
-        Press("w");
+        int loads = 0;
+        SceneManager.sceneLoaded += scene => loads++;
+        UnityEngine.Object.DontDestroyOnLoad(Gate(type, 1, Halves).gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(player);
+        Engine.Hold("w");
+        Engine.Frame(0.02f);
         Assert.Equal((1f, 1f), (TransitionController.ExitPanel, GlidaSC.ToEvent));
+        Engine.Run(0.12f);
+        Engine.Release("w");
         Engine.Run(2.5f);
-        Assert.Equal((stage, spawn, direction), (loaded, GameStatusScript.PlayerSpawn, GameStatusScript.SpriteDirection));
+        Assert.Equal((stage, spawn, direction, 1), (loaded, GameStatusScript.PlayerSpawn, GameStatusScript.SpriteDirection, loads));
     }
 
     [Theory]
@@ -181,10 +193,10 @@ public class GateTests : GameTest
         var door = Gate(type, 1, c => { type.GetField("SpawnPositionB").SetValue(c, At("B", 20, 10).transform); });
         Assert.True(Obj(door, "PressButtonTextA").activeSelf);
         Engine.Hold("w");
-        Engine.Run(0.4f);
+        Engine.Run(0.6f);
         Assert.Equal((20f, 10f), (player.transform.position.x, player.transform.position.y));
-        Engine.Run(0.2f);
-        Assert.Equal(0f, player.transform.position.x);
         Engine.Release("w");
+        Press("w");
+        Assert.Equal(0f, player.transform.position.x);
     }
 }

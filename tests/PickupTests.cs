@@ -17,7 +17,7 @@ public class PickupTests : GameTest
     [InlineData(typeof(HierbasController), "HierbasPrefab", "ItemBStageAPick", 1, true)]
     [InlineData(typeof(HierbasController1), "HierbasPrefab", "ItemAStageAPick", 2, true)]
     [InlineData(typeof(HierbasController2), "HierbasPrefab", "ItemCStageAPick", 1, true)]
-    [InlineData(typeof(HierbasController3), "HierbasPrefab", "ItemAStageAPick", 1, false)]
+    [InlineData(typeof(HierbasController3), "HierbasPrefab", "ItemAStageAPick", 1, true)]
     [InlineData(typeof(HierbasController4), "HierbasPrefab", "ItemAStageSiloPick", 2, true)]
     [InlineData(typeof(HierbasController5), "HierbasPrefab", "ItemBStageSiloPick", 1, true)]
     [InlineData(typeof(HierbasController6), "HierbasPrefab", "ItemAStageLowerPick", 1, true)]
@@ -86,7 +86,7 @@ public class PickupTests : GameTest
         Assert.True(item.transform.position.y < 5);
         Engine.Touch(item, new GameObject("Ground") { tag = "Ground" });
         Engine.Run(0.1f);
-        Assert.Equal((0f, 0f), (body.velocity.y, body.gravityScale));
+        Assert.Equal((0f, 0f, Quaternion.identity), (body.velocity.y, body.gravityScale, item.transform.rotation));
         Engine.Touch(item, glida.gameObject);
         Engine.Frame(0.02f);
         Engine.Touch(item, glida.gameObject);

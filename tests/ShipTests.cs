@@ -106,12 +106,12 @@ public class ShipTests : GameTest
         Engine.Release("left");
         Engine.Hold("v");
         Engine.Hold("right");
-        Engine.Frame(0.02f);
-        Engine.Frame(0.02f);
+        Engine.Frame(0.01f);
+        Engine.Run(0.03f, 0.01f);
         Assert.Equal((20f, 0f, 1f), (ship.rb2D.velocity.x, ship.rb2D.velocity.y, ship.transform.localScale.x));
         Engine.Release("v");
-        Engine.Frame(0.02f);
-        Engine.Frame(0.02f);
+        Engine.Frame(0.01f);
+        Engine.Run(0.03f, 0.01f);
         Assert.Equal(9, ship.rb2D.velocity.x);
         Engine.Release("right");
 
@@ -150,12 +150,12 @@ public class ShipTests : GameTest
         Engine.Frame(0.02f);
         Assert.Equal((true, false, 1f), (stairs.PressButtonTextA.activeSelf, stairs.PressButtonTextB.activeSelf, SewerStairsController.Floor));
         Engine.Hold("w");
-        Engine.Run(0.4f);
+        Engine.Run(0.6f);
         Assert.Equal(20, player.transform.position.x);
         Assert.Equal((false, true, 2f), (stairs.PressButtonTextA.activeSelf, stairs.PressButtonTextB.activeSelf, SewerStairsController.Floor));
-        Engine.Run(0.2f);
-        Assert.Equal(0, player.transform.position.x);
         Engine.Release("w");
+        Press("w");
+        Assert.Equal(0, player.transform.position.x);
         player.transform.position = new Vector3(10, 0, 0);
         Engine.Frame(0.02f);
         Assert.Equal((false, false, 0f), (stairs.PressButtonTextA.activeSelf, stairs.PressButtonTextB.activeSelf, SewerStairsController.Floor));
