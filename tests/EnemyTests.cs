@@ -84,7 +84,18 @@ public class EnemyTests : GameTest
     {
         GameStatusScript.Enemy00 = 0;
         DefeatEach(new[] { GroundEnemy(30), GroundEnemy(30) }, new[] { "BulletB", "MPAttack" }, 0.3f);
-        Assert.Equal(2f, GameStatusScript.Enemy00);
+        DefeatEach(new[] { Variant(0), Variant(0) }, new[] { "BulletB", "BulletB" }, 0.3f);
+        Assert.Equal(4f, GameStatusScript.Enemy00);
+    }
+
+    E00Script1 Variant(int randomItem)
+    {
+        player = At("Player", 30);
+        var enemy = Make<E00Script1>();
+        enemy.ItemCuero = Tagged("ItemCuero");
+        enemy.RandomDrop = new float[1];
+        enemy.RandomItem = randomItem;
+        return Wire(enemy);
     }
 
     /// <summary>Defeats each enemy in turn with the same hits, waiting out the knockback between hits.</summary>
@@ -106,12 +117,7 @@ public class EnemyTests : GameTest
         GameStatusScript.Enemy00 = 0;
         foreach (int randomItem in new[] { 0, 1 })
         {
-            player = At("Player", 30);
-            var enemy = Make<E00Script1>();
-            enemy.ItemCuero = Tagged("ItemCuero");
-            enemy.RandomDrop = new float[1];
-            enemy.RandomItem = randomItem;
-            Wire(enemy);
+            var enemy = Variant(randomItem);
             Engine.Frame(0.02f);
             for (int i = 0; i < 4; i++)
             {

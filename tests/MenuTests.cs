@@ -109,6 +109,7 @@ public class MenuTests : GameTest
         GameStatusScript.playerHP = 87;
         GameStatusScript.Cuero = 4;
         GameStatusScript.KeyA = 1;
+        GameStatusScript.PlayerTotalHP = GameStatusScript.MechanicalParts = GameStatusScript.ItemAStageEPick = GameStatusScript.Boss6 = 2;
         Engine.Run(0.1f);
         Assert.False(File.Exists(file));
         status.ScreenSizeC();
@@ -116,6 +117,7 @@ public class MenuTests : GameTest
         var save = JsonDocument.Parse(File.ReadAllText(file)).RootElement;
         Assert.Equal((87f, 4f, 1f, 3f), (save.GetProperty("PlayerHealthPoints").GetSingle(), save.GetProperty("Cuero").GetSingle(),
             save.GetProperty("KeyA").GetSingle(), save.GetProperty("screenSize").GetSingle()));
+        Assert.All(new[] { "PlayerTotalHP", "MechanicalParts", "ItemAStageE", "Boss6" }, name => Assert.Equal(2f, save.GetProperty(name).GetSingle()));
     }
 
     [Fact]
