@@ -2288,11 +2288,9 @@ IEnumerator ReachEnemyCooldown()
         audioSource.clip = PlayerDamage;
         audioSource.Play();
 
-        Color test = new Color(1f, 1f, 1f, 0.29411766f);
-        spriteRenderer.color = test;
+        spriteRenderer.color = new Color(1f, 1f, 1f, 75/255f);
         yield return new WaitForSeconds(2f);
-        Color test2 = new Color(1f, 1f, 1f, 1f);
-        spriteRenderer.color = test2;
+        spriteRenderer.color = new Color(1f, 1f, 1f, 1f);
         PlayerKnockBackCooldown = false;
         PlayerOnKnockBack = false;
         OnKnockBack = false;
@@ -2306,12 +2304,10 @@ IEnumerator ReachEnemyCooldown()
     IEnumerator ChangeColorIdle()
     {
 
-        Color test = new Color(1f, 1f, 1f, 0.29411766f);
-        spriteRenderer.color = test;
+        spriteRenderer.color = new Color(1f, 1f, 1f, 75/255f);
         yield return new WaitForSeconds(3);
-        Color test2 = new Color(1f, 1f, 1f, 1f);
         PlayerOnKnockBack = false;
-        spriteRenderer.color = test2;
+        spriteRenderer.color = new Color(1f, 1f, 1f, 1f);
 
     }
 
