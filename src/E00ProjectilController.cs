@@ -37,12 +37,6 @@ public class E00ProjectilController : MonoBehaviour
     }
     
     public void LockSide (){
-        
-        float objetivo_posicion = player.position.x;
-        float posicion_actual = transform.position.x;
-        
-        float Objetivo=player.position.x;
-        float Actual=transform.position.x+1;
     }
     
     /// <summary>

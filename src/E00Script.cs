@@ -75,7 +75,7 @@ public class E00Script : MonoBehaviour
 // Update is called once per frame
     void Update()
     {
-        int Random_Result = UnityEngine.Random.Range(0, RandomDrop.Length);
+        UnityEngine.Random.Range(0, RandomDrop.Length);
         playerPos = Vector2.Distance (player.position, transform.position);
 
         // The chase stops during knockback and while GlidaSC.ToEvent is nonzero. It moves only in

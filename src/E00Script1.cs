@@ -75,7 +75,7 @@ public class E00Script1 : MonoBehaviour
     void Update()
     {
         
-        int Random_Result = UnityEngine.Random.Range(0, RandomDrop.Length);
+        UnityEngine.Random.Range(0, RandomDrop.Length);
         
         playerPos = Vector2.Distance (player.position, transform.position);
 
