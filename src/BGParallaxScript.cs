@@ -21,10 +21,10 @@ public class BGParallaxScript : MonoBehaviour
         // dist is how far the camera has moved relative to this layer; crossing one sprite width
         // either way shifts the anchor so the tile repeats.
         float dist= cam.transform.position.x * (1-parallaxEffect);
-        float lenghts= cam.transform.position.x * parallaxEffect;
+        float offset= cam.transform.position.x * parallaxEffect;
         
         // With parallaxEffect 0.5 and the camera at x = 10, the layer sits at startPos + 5.
-        transform.position = new Vector3 (startPos+lenghts,transform.position.y,transform.position.z);
+        transform.position = new Vector3 (startPos+offset,transform.position.y,transform.position.z);
         
         if(dist>startPos+lenght)
         {
