@@ -290,8 +290,6 @@ public class GameStatus
         fullScreenOn = saveGameStatusScript.fullScreenOnfloat;
         SpaceShipHP = saveGameStatusScript.SpaceShipHPfloat;
         SpaceShipFuel = saveGameStatusScript.SpaceShipFuelfloat;
-        SpaceShipHP = saveGameStatusScript.SpaceShipHPfloat;
-        SpaceShipFuel = saveGameStatusScript.SpaceShipFuelfloat;
         CanRide = saveGameStatusScript.CanRidefloat;
         PlayerSpawn = saveGameStatusScript.PlayerSpawnfloat;
         // PlayerStage was already set from playerStagefloat above. This later read from

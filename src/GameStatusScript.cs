@@ -773,13 +773,6 @@ public class GameStatusScript : MonoBehaviour {
         ItemEStageACooldownfloat = ItemEStageACooldown;
         ItemFStageACooldownfloat = ItemFStageACooldown;
 
-        ItemAStageAPickfloat = ItemAStageAPick;
-        ItemBStageAPickfloat = ItemBStageAPick;
-        ItemCStageAPickfloat = ItemCStageAPick;
-        ItemDStageAPickfloat = ItemDStageAPick;
-        ItemEStageAPickfloat = ItemEStageAPick;
-        ItemFStageAPickfloat = ItemFStageAPick;
-
         ItemAStageEPickfloat = ItemAStageEPick;
         ItemBStageEPickfloat = ItemBStageEPick;
         ItemCStageEPickfloat = ItemCStageEPick;
@@ -834,7 +827,6 @@ public class GameStatusScript : MonoBehaviour {
         ItemAWarehouseBfloat = ItemAWarehouseB;
         ItemASewerfloat = ItemASewer;
         ItemAStageLowerPickfloat = ItemAStageLowerPick;
-        ItemAStageLowerfloat = ItemAStageLower;
         ItemAStageLowerfloat = ItemAStageLower;
         ItemASilofloat = ItemASilo;
         ItemAStageSiloPickfloat = ItemAStageSiloPick;
@@ -1011,7 +1003,7 @@ public class GameStatusScript : MonoBehaviour {
     IEnumerator ButtonCooldownVoid()
     {
         ButtonCooldown = 1;
-        yield return new WaitForSeconds(0.2f); ;
+        yield return new WaitForSeconds(0.2f);
         ButtonCooldown = 0;
     }
     /// <summary>
@@ -1022,11 +1014,11 @@ public class GameStatusScript : MonoBehaviour {
     IEnumerator ToMenuVoid()
     {
         TransitionController.ExitPanel = 1;
-        yield return new WaitForSeconds(0.1f); ;
+        yield return new WaitForSeconds(0.1f);
         TransitionController.ExitPanel = 0;
 
         ChangeScene = 0;
-        yield return new WaitForSeconds(1.5f); ;
+        yield return new WaitForSeconds(1.5f);
         ChangeSceneVoid();
     }
 
@@ -1111,13 +1103,6 @@ public class GameStatusScript : MonoBehaviour {
         Belt1Upgrade = 0;
         Belt2Upgrade = 0;
         BootsUpgrade = 0;
-        WeaponUpgrade = 0;
-
-        WeaponUpgrade = 0;
-        WeaponUpgrade = 0;
-        WeaponUpgrade = 0;
-        WeaponUpgrade = 0;
-
         WeaponUpgrade = 0;
 
         // screenSize and fullScreenOn are reset to 0 along with the game, which is not a code used
