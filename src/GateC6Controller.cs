@@ -78,11 +78,11 @@ public class GateC6Controller : MonoBehaviour
 
         // The open targets sit 6 units above the upper start and 6 below the lower start. A start
         // at y = 2 gives an open target of y = 8.
-        Vector2 ObjetiveUpClose = new Vector2(StartUpPos.position.x, StartUpPos.position.y + 6);
-        Vector2 ObjetiveLowClose = new Vector2(StartLowPos.position.x, StartLowPos.position.y - 6);
+        Vector2 ObjetiveUp = new Vector2(StartUpPos.position.x, StartUpPos.position.y + 6);
+        Vector2 ObjetiveLow = new Vector2(StartLowPos.position.x, StartLowPos.position.y - 6);
 
-        Vector2 ObjetiveUp = new Vector2(StartUpPos.position.x, StartUpPos.position.y);
-        Vector2 ObjetiveLow = new Vector2(StartLowPos.position.x, StartLowPos.position.y);
+        Vector2 ObjetiveUpClose = new Vector2(StartUpPos.position.x, StartUpPos.position.y);
+        Vector2 ObjetiveLowClose = new Vector2(StartLowPos.position.x, StartLowPos.position.y);
 
         // Input.GetKey stays true while the key is held, and the coroutine sets GateOpen to 1 before
         // its first yield, so a held key starts one open routine.
@@ -111,19 +111,19 @@ public class GateC6Controller : MonoBehaviour
         // s.
         if (GateOpen == 1)
         {
-            Vector2 newpositionup = Vector2.MoveTowards(rb2DUp.position, ObjetiveUpClose, speed * Time.deltaTime);
+            Vector2 newpositionup = Vector2.MoveTowards(rb2DUp.position, ObjetiveUp, speed * Time.deltaTime);
             rb2DUp.MovePosition(newpositionup);
 
-            Vector2 newpositionlow = Vector2.MoveTowards(rb2DLow.position, ObjetiveLowClose, speed * Time.deltaTime);
+            Vector2 newpositionlow = Vector2.MoveTowards(rb2DLow.position, ObjetiveLow, speed * Time.deltaTime);
             rb2DLow.MovePosition(newpositionlow);
         }
 
         if (GateOpen == 3)
         {
-            Vector2 newpositionup = Vector2.MoveTowards(rb2DUp.position, ObjetiveUp, speedClose * Time.deltaTime);
+            Vector2 newpositionup = Vector2.MoveTowards(rb2DUp.position, ObjetiveUpClose, speedClose * Time.deltaTime);
             rb2DUp.MovePosition(newpositionup);
 
-            Vector2 newpositionlow = Vector2.MoveTowards(rb2DLow.position, ObjetiveLow, speedClose * Time.deltaTime);
+            Vector2 newpositionlow = Vector2.MoveTowards(rb2DLow.position, ObjetiveLowClose, speedClose * Time.deltaTime);
             rb2DLow.MovePosition(newpositionlow);
         }
 
