@@ -38,8 +38,6 @@ public class TransitionController : MonoBehaviour
         ExitPanelfloat = ExitPanel;
         StartStagesfloat = StartStages;
 
-        float newGame = GameStatusScript.NewGame;
-
         // Each coroutine clears its flag as it starts, so one request runs one copy.
         if (ClearLevel == 1)
         {
@@ -71,26 +69,19 @@ public class TransitionController : MonoBehaviour
         ClearLevel = 0;
         yield return new WaitForSeconds(0.1f);
 
-                Color Transparency = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0f);
-        TransitionSprite.color = Transparency;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 0f);
 
         yield return new WaitForSeconds(0.1f);
 
         TransitionImage.SetActive(true);
 
-        Color Transparency2 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.19607843f);
-        TransitionSprite.color = Transparency2; yield return new WaitForSeconds(0.1f);
-        Color Transparency3 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.3529412f);
-        TransitionSprite.color = Transparency3; yield return new WaitForSeconds(0.1f);
-        Color Transparency4 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.5294118f);
-        TransitionSprite.color = Transparency4; yield return new WaitForSeconds(0.1f);
-        Color Transparency5 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.7254902f);
-        TransitionSprite.color = Transparency5; yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 50/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 90/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 135/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 185/255f); yield return new WaitForSeconds(0.1f);
         // This value is overwritten at once by full opacity, with no wait between.
-        Color Transparency6 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.88235295f);
-        TransitionSprite.color = Transparency6;
-        Color Transparency1 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 1f);
-        TransitionSprite.color = Transparency1;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 225/255f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 1f);
         yield return new WaitForSeconds(0.5f);
 
         GlidaSC.ToEvent = 0;
@@ -104,25 +95,18 @@ public class TransitionController : MonoBehaviour
         ExitPanel = 0;
         yield return new WaitForSeconds(0.1f);
 
-        Color Transparency = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0f);
-        TransitionSprite.color = Transparency;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 0f);
 
         yield return new WaitForSeconds(0.1f);
 
         TransitionImage.SetActive(true);
 
-        Color Transparency2 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.19607843f);
-        TransitionSprite.color = Transparency2; yield return new WaitForSeconds(0.1f);
-        Color Transparency3 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.3529412f);
-        TransitionSprite.color = Transparency3; yield return new WaitForSeconds(0.1f);
-        Color Transparency4 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.5294118f);
-        TransitionSprite.color = Transparency4; yield return new WaitForSeconds(0.1f);
-        Color Transparency5 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.7254902f);
-        TransitionSprite.color = Transparency5; yield return new WaitForSeconds(0.1f);
-        Color Transparency6 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.88235295f);
-        TransitionSprite.color = Transparency6;
-        Color Transparency1 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 1f);
-        TransitionSprite.color = Transparency1;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 50/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 90/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 135/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 185/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 225/255f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 1f);
         yield return new WaitForSeconds(0.5f);
 
         GlidaSC.ToEvent = 0;
@@ -136,26 +120,19 @@ public class TransitionController : MonoBehaviour
         GlidaSC.ToEvent = 1;
         StartStages = 0;
         // Colour is set before the image is activated so it never shows a frame with an old alpha.
-        Color Transparency1 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 1f);
-        TransitionSprite.color = Transparency1;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 1f);
         TransitionImage.SetActive(true);
 
-        Color Transparency = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 1f);
-        TransitionSprite.color = Transparency;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 1f);
 
         yield return new WaitForSeconds(0.1f);
 
-        Color Transparency6 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.88235295f);
-        TransitionSprite.color = Transparency6; yield return new WaitForSeconds(0.1f);
-        Color Transparency4 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.5294118f);
-        TransitionSprite.color = Transparency4; yield return new WaitForSeconds(0.1f);
-        Color Transparency3 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.3529412f);
-        TransitionSprite.color = Transparency3; yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 225/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 135/255f); yield return new WaitForSeconds(0.1f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 90/255f); yield return new WaitForSeconds(0.1f);
         // Set and overwritten at once by alpha 0, with no wait between.
-        Color Transparency5 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0.19607843f);
-        TransitionSprite.color = Transparency5;
-        Color Transparency2 = new Vector4(0.11372549f, 0.101960786f, 0.101960786f, 0f);
-        TransitionSprite.color = Transparency2;
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 50/255f);
+        TransitionSprite.color = new Vector4(29/255f, 26/255f, 26/255f, 0f);
         yield return new WaitForSeconds(0.5f);
         TransitionImage.SetActive(false);
         GlidaSC.ToEvent = 0;
