@@ -28,11 +28,11 @@ public class SpaceShipRecoverParticlesController : MonoBehaviour
     {
         spriteRenderer.color = new Vector4(1, 1, 1, 1);
         yield return new WaitForSeconds(0.5f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.784313725490196f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 200/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.588235294117647f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 150/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.313725490196078f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 80/255f);
         yield return new WaitForSeconds(0.1f);
         spriteRenderer.color = new Vector4(1, 1, 1, 0);
     }
@@ -43,19 +43,19 @@ public class SpaceShipRecoverParticlesController : MonoBehaviour
     {
         spriteRenderer.color = new Vector4(1, 1, 1, 1);
         yield return new WaitForSeconds(0.5f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.9019607843137255f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 230/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.784313725490196f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 200/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.705882352941177f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 180/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.470588235294118f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 120/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.313725490196078f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 80/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.196078431372549f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 50/255f);
         yield return new WaitForSeconds(0.1f);
-        spriteRenderer.color = new Vector4(1, 1, 1, 0.0784313725490196f);
+        spriteRenderer.color = new Vector4(1, 1, 1, 20/255f);
         yield return new WaitForSeconds(0.1f);
         spriteRenderer.color = new Vector4(1, 1, 1, 0);
     }
