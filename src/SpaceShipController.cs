@@ -67,8 +67,8 @@ public class SpaceShipController : MonoBehaviour
 
     void Update()
     {
-        HPtext.text = (HP.ToString());
-        Fueltext.text = (Fuel.ToString());
+        HPtext.text = HP.ToString();
+        Fueltext.text = Fuel.ToString();
         playerPos = Vector2.Distance(player.position, transform.position);
         if(playerPos <= OnRange)
         {
@@ -254,7 +254,7 @@ public class SpaceShipController : MonoBehaviour
         // Fuel can go over 80 here; Update then clamps it.
         Fuel += 5F;
         ButtonCooldown = 1F;
-        yield return new WaitForSeconds(0.2F);;
+        yield return new WaitForSeconds(0.2F);
         GlidaSC.ToEvent=0F;
         ButtonCooldown = 0F;
     }
@@ -266,7 +266,7 @@ public class SpaceShipController : MonoBehaviour
         ButtonCooldown = 1F;
         Instantiate(RecoverParticles,spawnParticles.position, spawnParticles.rotation);
         SoundRepairVoid();
-        yield return new WaitForSeconds(0.2F);;
+        yield return new WaitForSeconds(0.2F);
         GlidaSC.ToEvent=0F;
         ButtonCooldown = 0F;
     }
