@@ -31,7 +31,7 @@ public class ItemCraftCañamoScript : MonoBehaviour
         if (OnGround == true)
         {
             rb2D.velocity = new Vector2(CeroSpeed, CeroSpeed);
-            transform.rotation = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
+            transform.rotation = Quaternion.identity;
             rb2D.gravityScale = 0;
         }
 
